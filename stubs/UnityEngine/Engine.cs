@@ -313,17 +313,18 @@ namespace UnityEngine
 			}
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
 			List<(Collider2D, Collider2D)> entered = new List<(Collider2D, Collider2D)>();
-			for (int i = 0; i < colliders.Count; i++)
-				for (int j = i + 1; j < colliders.Count; j++)
+			foreach (Collider2D a in colliders)
+			{
+				if (a.GetComponent(typeof(Rigidbody2D)) == null) continue;
+				foreach (Collider2D b in colliders)
 				{
-					Collider2D a = colliders[i];
-					Collider2D b = colliders[j];
-					if (a.gameObject == b.gameObject) continue;
-					if (a.GetComponent(typeof(Rigidbody2D)) == null && b.GetComponent(typeof(Rigidbody2D)) == null) continue;
-					if (!a.Overlaps(b)) continue;
+					if (a.gameObject == b.gameObject || !a.Overlaps(b)) continue;
+					bool bodyB = b.GetComponent(typeof(Rigidbody2D)) != null;
+					if (bodyB && a.GetHashCode() > b.GetHashCode()) continue;
 					now.Add((a, b));
 					if (!touching.Contains((a, b))) entered.Add((a, b));
 				}
+			}
 			touching = now;
 			foreach ((Collider2D a, Collider2D b) in entered)
 			{

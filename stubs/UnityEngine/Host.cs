@@ -70,15 +70,27 @@ namespace UnityEngine
 			for (float t = 0; t < seconds && !Application.quitting; t += frameTime) Engine.Step(frameTime);
 		}
 
-		// Puts the pointer down on the named active object; false when there is none.
+		// Puts the pointer down on the named active object; false when there is none or it is off
+		// the screen. While the
+		// pointer is already down, it is dragged there instead, over a third of a second.
 		public static bool Press(string name)
 		{
 			GameObject go = GameObject.Find(name);
 			if (go == null || Camera.main == null) return false;
+			Vector3 to = Camera.main.WorldToScreenPoint(go.transform.position);
+			if (to.x < 0 || to.x > Screen.width || to.y < 0 || to.y > Screen.height) return false;
+			if (Input.Held)
+			{
+				Vector3 from = Input.mousePosition;
+				for (int i = 1; i <= 10; i++)
+				{
+					Input.MoveTo(Vector3.Lerp(from, to, i / 10f));
+					Step();
+				}
+				return true;
+			}
 			target = go;
-			Collider2D col = (Collider2D)go.GetComponent(typeof(Collider2D));
-			Vector3 p = col != null ? col.transform.position : go.transform.position;
-			Input.Press(Camera.main.WorldToScreenPoint(p));
+			Input.Press(to);
 			Step();
 			return true;
 		}

@@ -52,6 +52,8 @@ namespace UnityEngine
 		private static Vector3 pointer;
 		private static bool held;
 		private static bool pressedThisFrame;
+		private static bool releasedThisFrame;
+		private static Vector3 lastPointer;
 		private static bool pendingDown;
 		private static bool pendingUp;
 		private static GameObject pressedObject;
@@ -72,14 +74,32 @@ namespace UnityEngine
 			return button == 0 && pressedThisFrame;
 		}
 
+		// On a touch screen the pointer is the first touch.
 		public static int touchCount
 		{
-			get { return 0; }
+			get { return held || releasedThisFrame ? 1 : 0; }
 		}
 
 		public static Touch GetTouch(int index)
 		{
-			throw new ArgumentException("Index out of bounds.");
+			if (index >= touchCount) throw new ArgumentException("Index out of bounds.");
+			Touch t = new Touch();
+			t.delta = new Vector2(pointer.x - lastPointer.x, pointer.y - lastPointer.y);
+			if (pressedThisFrame) t.touchPhase = TouchPhase.Began;
+			else if (releasedThisFrame) t.touchPhase = TouchPhase.Ended;
+			else t.touchPhase = t.delta.x != 0 || t.delta.y != 0 ? TouchPhase.Moved : TouchPhase.Stationary;
+			return t;
+		}
+
+		internal static bool Held
+		{
+			get { return held; }
+		}
+
+		// Moves the held pointer; the move shows in this frame's touch delta.
+		internal static void MoveTo(Vector3 screenPoint)
+		{
+			pointer = screenPoint;
 		}
 
 		public static bool GetKey(string name)
@@ -90,6 +110,7 @@ namespace UnityEngine
 		internal static void Press(Vector3 screenPoint)
 		{
 			pointer = screenPoint;
+			lastPointer = screenPoint;
 			held = true;
 			pendingDown = true;
 		}
@@ -113,6 +134,7 @@ namespace UnityEngine
 			if (pendingUp)
 			{
 				pendingUp = false;
+				releasedThisFrame = true;
 				GameObject go = pressedObject;
 				pressedObject = null;
 				if (go != null && go.InScene) Engine.SendEvent(go, "OnMouseUp");
@@ -122,6 +144,8 @@ namespace UnityEngine
 		internal static void EndFrame()
 		{
 			pressedThisFrame = false;
+			releasedThisFrame = false;
+			lastPointer = pointer;
 		}
 
 		internal static GameObject HitTest(Vector3 screenPoint)
