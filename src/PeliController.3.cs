@@ -773,5 +773,49 @@ public partial class PeliController : MonoBehaviour
 		((Lemmikki) GameObject.Find("elainpaa").GetComponent(typeof(Lemmikki))).VaihdaLemmikki(uusiElain);
 	}
 	
+	// Scene objects: "Ymparisto" (background sprite, found by name), "Kerjalainen" (field kerjalainen) and "elainpaa" (the pet's Lemmikki, found by name).
+	public virtual void VaihdaYmparisto(int uusiYmparisto){
+		Paikat p = paikka[uusiYmparisto];
+		GameObject tausta = GameObject.Find("Ymparisto");
+		((SpriteRenderer) tausta.GetComponent(typeof(SpriteRenderer))).sprite = p.sprite;
+		tausta.transform.localScale = p.koko;
+		tausta.transform.position = new Vector3(tausta.transform.position.x, p.yPaikka, tausta.transform.position.z);
+		kerjalainen.transform.position = p.kerjalaisenPaikka;
+		kerjalainen.transform.localScale = p.kerjalaisenKoko;
+		Lemmikki lemmikki = (Lemmikki) GameObject.Find("elainpaa").GetComponent(typeof(Lemmikki));
+		lemmikki.lemmikkiTr.position = p.lemmikinPaikka;
+		lemmikki.AsetaUusiPaikka();
+		for(int i=0; i < paikka.Length; i++)
+			if(paikka[i].ylimaarainenObj != null)
+				paikka[i].ylimaarainenObj.SetActive(i == uusiYmparisto);
+	}
+	
+	public virtual void VaihdaVaate(int suunta){
+		pec.VaihdaVaate(suunta);
+	}
+	
+	public virtual void VaihdaVaatekappaleValinta(string uusiKappale){
+		pec.VaihdaVaatekappaleValinta(uusiKappale);
+	}
+	
+	public virtual void PueVaate(){
+		pec.PueVaate();
+	}
+	
+	public virtual void AvaaVaate(string vKappale, int vInd){
+		AvaaVaate(vKappale, vInd, false);
+	}
+	
+	public virtual void AvaaVaate(string vKappale, int vInd, bool ilmanIkkunaa){
+		pec.AvaaVaate(vKappale, vInd);
+		if(!ilmanIkkunaa)
+			AvaaIkkuna("You unlocked\n"+pec.HaeVaatteenNimi(vKappale, vInd)+"!", pec.HaeVaatteenSprite(vKappale, vInd));
+	}
+	
+	public virtual void LopetaVaatevaihto(){
+		subGUI1.SetActive(true);
+		SiirraKamera("Home");
+	}
+	
 
 }

@@ -903,7 +903,7 @@ public partial class PeliController : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class aq : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed partial class aq : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal PeliController peli;
 

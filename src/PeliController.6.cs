@@ -639,6 +639,8 @@ public partial class PeliController : MonoBehaviour
         }
     }
 
+    public virtual IEnumerator YmparistoUpgrade() { return new bh(this).GetEnumerator(); }
+
     [Serializable]
     internal sealed class bh : GenericGenerator<WaitForSeconds>
     {
@@ -706,6 +708,8 @@ public partial class PeliController : MonoBehaviour
         }
     }
 
+    public virtual IEnumerator AvaaVaatevaihto() { return new bj(this).GetEnumerator(); }
+
     [Serializable]
     internal sealed class bj : GenericGenerator<WaitForSeconds>
     {
@@ -752,6 +756,8 @@ public partial class PeliController : MonoBehaviour
             }
         }
     }
+
+    public virtual IEnumerator OstaVaate() { return new bl(this).GetEnumerator(); }
 
     [Serializable]
     internal sealed class bl : GenericGenerator<WaitForSeconds>
@@ -883,6 +889,8 @@ public partial class PeliController : MonoBehaviour
         }
     }
 
+    public virtual IEnumerator RefreshJobs() { return new bp(this).GetEnumerator(); }
+
     [Serializable]
     internal sealed class bp : GenericGenerator<WaitForSeconds>
     {
@@ -953,6 +961,8 @@ public partial class PeliController : MonoBehaviour
             }
         }
     }
+
+    public virtual IEnumerator PalkkaaTyontekija(int nro) { return new br(nro, this).GetEnumerator(); }
 
     [Serializable]
     internal sealed partial class br : GenericGenerator<WaitForSeconds>

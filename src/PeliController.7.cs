@@ -184,6 +184,8 @@ public partial class PeliController : MonoBehaviour
         }
     }
 
+    public virtual IEnumerator ErotaTyontekija() { return new FireWorkerGenerator(this).GetEnumerator(); }
+
     [Serializable]
     internal sealed class FireWorkerGenerator : GenericGenerator<WaitForSeconds>
     {
@@ -253,6 +255,8 @@ public partial class PeliController : MonoBehaviour
             return new FireWorkerEnumerator(controller);
         }
     }
+
+    public virtual IEnumerator SkippaaTyot() { return new SkipWorkGenerator(this).GetEnumerator(); }
 
     [Serializable]
     internal sealed class SkipWorkGenerator : GenericGenerator<WaitForSeconds>
@@ -325,6 +329,8 @@ public partial class PeliController : MonoBehaviour
         }
     }
 
+    public virtual IEnumerator SkippaaLepo() { return new SkipRestGenerator(this).GetEnumerator(); }
+
     [Serializable]
     internal sealed class SkipRestGenerator : GenericGenerator<WaitForSeconds>
     {
@@ -396,6 +402,8 @@ public partial class PeliController : MonoBehaviour
         }
     }
 
+    public virtual IEnumerator SkippaaKoulutus() { return new SkipEducationGenerator(this).GetEnumerator(); }
+
     [Serializable]
     internal sealed class SkipEducationGenerator : GenericGenerator<WaitForSeconds>
     {
@@ -463,6 +471,8 @@ public partial class PeliController : MonoBehaviour
             return new SkipEducationEnumerator(controller);
         }
     }
+
+    public virtual IEnumerator AvaaHuoneObjektitViiveella(bool avaa, int viive) { return new OpenRoomObjectsGenerator(avaa, viive, this).GetEnumerator(); }
 
     [Serializable]
     internal sealed class OpenRoomObjectsGenerator : GenericGenerator<WaitForSeconds>
@@ -575,6 +585,8 @@ public partial class PeliController : MonoBehaviour
         }
     }
 
+    public virtual IEnumerator OstaHuone() { return new BuyRoomGenerator(this).GetEnumerator(); }
+
     [Serializable]
     internal sealed class BuyRoomGenerator : GenericGenerator<WaitForSeconds>
     {
@@ -649,6 +661,8 @@ public partial class PeliController : MonoBehaviour
             return new BuyRoomEnumerator(controller);
         }
     }
+
+    public virtual IEnumerator OstaKerros(bool vclla) { return new BuildFloorGenerator(vclla, this).GetEnumerator(); }
 
     [Serializable]
     internal sealed class BuildFloorGenerator : GenericGenerator<WaitForSeconds>
@@ -752,6 +766,8 @@ public partial class PeliController : MonoBehaviour
             return new BuildFloorEnumerator(vclla, controller);
         }
     }
+
+    public virtual IEnumerator AloitaKoulutus(int koulutustehtava) { return new StudyGenerator(koulutustehtava, this).GetEnumerator(); }
 
     [Serializable]
     internal sealed class StudyGenerator : GenericGenerator<WaitForSeconds>
@@ -981,65 +997,6 @@ public partial class PeliController : MonoBehaviour
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
             return new QueueWindowEnumerator(teksti, nappiTeksti, yn, sprite, controller);
-        }
-    }
-
-    [Serializable]
-    internal sealed partial class cr : GenericGenerator<WaitForSeconds>
-    {
-        internal string ps;
-
-        internal string pt;
-
-        internal bool pu;
-
-        internal Sprite pv;
-
-        internal PeliController pw;
-
-        public cr(string teksti, string nappiTeksti, bool YN, Sprite iSprite, PeliController self_)
-        {
-            ps = teksti;
-            pt = nappiTeksti;
-            pu = YN;
-            pv = iSprite;
-            pw = self_;
-        }
-
-        public override IEnumerator<WaitForSeconds> GetEnumerator()
-        {
-            return new cs(ps, pt, pu, pv, pw);
-        }
-
-        [Serializable]
-        internal sealed partial class cs : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
-        {
-            internal float px;
-
-            internal Vector3 py;
-
-            internal float pz;
-
-            internal Vector3 qa;
-
-            internal string qb;
-
-            internal string qc;
-
-            internal bool qd;
-
-            internal Sprite qe;
-
-            internal PeliController qf;
-
-            public cs(string teksti, string nappiTeksti, bool YN, Sprite iSprite, PeliController self_)
-            {
-                qb = teksti;
-                qc = nappiTeksti;
-                qd = YN;
-                qe = iSprite;
-                qf = self_;
-            }
         }
     }
 }

@@ -152,29 +152,6 @@ public partial class PeliController : MonoBehaviour
 		}
 	}
 
-	public IEnumerator HankiLisaaVC (int hinta)
-	{
-		AvaaIkkunaYN ("You don't have\nenough Virtual Cards to do that.\n\nGet Virtual Cards?");
-		for (;;) {
-			if (YNVastaus == 0) {
-				yield return new WaitForSeconds (0);
-			} else {
-				if (YNVastaus == 1) { } 
-				else {
-					// Picks a purchase tier by price. For example, 120 maps to 2, 121 to 3, 500 to
-					// 3 and 501 to 4.
-					if (hinta <= 120)
-						OstoPyynto (2);
-					else if (hinta <= 500)
-						OstoPyynto (3);
-					else
-						OstoPyynto (4);
-				}
-				break;
-			}
-		}
-	}
-
 	public IEnumerator NaytaRuokalista ()
 	{
 		if (!ruokaListaObj.activeInHierarchy) {
@@ -258,39 +235,6 @@ public partial class PeliController : MonoBehaviour
 		}
 		NaytaIntersitialMainos ();
 		ArvoUusiMainos ();
-	}
-
-	public IEnumerator ResetGame ()
-	{
-		AvaaIkkunaYN("Reset Game?");
-		for (;;) {
-			if (YNVastaus == 0) {
-				yield return new WaitForSeconds(0);
-			} else {
-				if (YNVastaus == 1) { }
-				else {
-					// A second confirmation is required. Saved data is wiped only if both dialogs
-					// get a yes.
-					AvaaIkkunaYN("Are you\nreally sure?");
-					for (;;) {
-						if (YNVastaus == 0) {
-							yield return new WaitForSeconds(0);
-						} else {
-							if (YNVastaus == 1) { }
-							else {
-								// Save right after DeleteAll so the wipe is written to storage
-								// before the in-memory reset.
-								PlayerPrefs.DeleteAll();
-								PlayerPrefs.Save();
-								ResetGameSuoraan();
-							}
-							break;
-						}
-					}
-				}
-				break;
-			}
-		}
 	}
 
 }
