@@ -27,6 +27,7 @@ namespace UnityEngine
 			get
 			{
 				Vector3 s = transform.lossyScale;
+				if (this is SpriteRenderer && ((SpriteRenderer)this).sprite == null) s = Vector3.zero;
 				return new Bounds(transform.position, new Vector3(Math.Abs(s.x), Math.Abs(s.y), 0));
 			}
 		}

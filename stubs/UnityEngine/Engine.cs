@@ -224,14 +224,14 @@ namespace UnityEngine
 					foreach (Component c in go.components)
 						if (c is MonoBehaviour && ((MonoBehaviour)c).awoken && ((MonoBehaviour)c).enabled) live.Add((MonoBehaviour)c);
 			foreach (MonoBehaviour b in live)
-				if (!b.started && Alive(b))
+				if (!b.started && Alive(b) && b.enabled)
 				{
 					b.started = true;
 					IEnumerator routine = Call(b, "Start", null, false) as IEnumerator;
 					if (routine != null) StartCoroutine(b, routine, "Start");
 				}
 			foreach (MonoBehaviour b in live)
-				if (Alive(b) && b.gameObject.activeInHierarchy) Call(b, "Update", null, false);
+				if (Alive(b) && b.enabled && b.gameObject.activeInHierarchy) Call(b, "Update", null, false);
 			RunInvokes();
 			foreach (Coroutine c in coroutines.ToArray())
 			{
@@ -240,9 +240,9 @@ namespace UnityEngine
 			}
 			coroutines.RemoveAll(c => c.done || !Alive(c.owner));
 			foreach (MonoBehaviour b in live)
-				if (Alive(b) && b.gameObject.activeInHierarchy) Call(b, "LateUpdate", null, false);
+				if (Alive(b) && b.enabled && b.gameObject.activeInHierarchy) Call(b, "LateUpdate", null, false);
 			foreach (MonoBehaviour b in live)
-				if (Alive(b) && b.gameObject.activeInHierarchy) Call(b, "OnGUI", null, false);
+				if (Alive(b) && b.enabled && b.gameObject.activeInHierarchy) Call(b, "OnGUI", null, false);
 			GUI.clicked = null;
 			DestroyQueued();
 			Input.EndFrame();

@@ -190,7 +190,7 @@ namespace UnityEngine
 			get { return levelName; }
 		}
 
-		// Ends the run after OnApplicationQuit, as on a device.
+		// Ends the run after OnApplicationQuit, and writes PlayerPrefs, as on a device.
 		public static void Quit()
 		{
 			if (quitting) return;
@@ -199,6 +199,7 @@ namespace UnityEngine
 				if (go.InScene)
 					foreach (Component c in go.components.ToArray())
 						if (c is MonoBehaviour && ((MonoBehaviour)c).awoken) Engine.Call((MonoBehaviour)c, "OnApplicationQuit", null, false);
+			PlayerPrefs.Save();
 		}
 	}
 
