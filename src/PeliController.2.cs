@@ -266,6 +266,28 @@ public partial class PeliController : MonoBehaviour
 		if (peliaJatketaan) tc.JatkaOmienPelia();
 	}
 
+	/// <summary>
+	/// The day check, at the start and on return from a pause: the seconds since the game was left
+	/// go to AsetaAikaEro; the day saved at the last new day goes on, the next day continues the
+	/// streak and a later day, or the first, starts it again.
+	/// </summary>
+	public void TarkistaPaiva()
+	{
+		if (PlayerPrefs.HasKey("PoistumisAika")) AsetaAikaEro((int)((DateTime.Now.Ticks - Hae64Tietoa("PoistumisAika")) / TimeSpan.TicksPerSecond));
+		int paivia = -1;
+		if (PlayerPrefs.HasKey("edellinenPaiva")) paivia = (DateTime.Now.Date - new DateTime(PlayerPrefs.GetInt("edellinenVuosi"), 1, 1).AddDays(PlayerPrefs.GetInt("edellinenPaiva") - 1)).Days;
+		if (paivia == 0)
+		{
+			PaivaJatkuu(jatketaankoPelia);
+			return;
+		}
+		int paivatPutkeen = paivia == 1 ? PlayerPrefs.GetInt("paivatPutkeen") + 1 : 0;
+		PlayerPrefs.SetInt("paivatPutkeen", paivatPutkeen);
+		PlayerPrefs.SetInt("edellinenPaiva", DateTime.Now.DayOfYear);
+		PlayerPrefs.SetInt("edellinenVuosi", DateTime.Now.Year);
+		UusiPaiva(paivatPutkeen);
+	}
+
 	public void NollaaKirjastoTiedot()
 	{
 		// Clears Koulutettu1..(kerrokset+1)*3, for example Koulutettu1..Koulutettu9 when kerrokset

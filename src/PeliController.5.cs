@@ -378,6 +378,13 @@ public partial class PeliController : MonoBehaviour
 		SendMessage("PoistaKaikkiTiedot");
 	}
 
+	// The reset scene holds only ResetScript: the values in memory go with this scene, so the
+	// emptied save stays empty, and the game ends.
+	public virtual void PoistaKaikkiTiedot()
+	{
+		Application.LoadLevel("reset");
+	}
+
 	/// <summary>
 	/// Mobile systems may kill a paused app without calling OnApplicationQuit, so progress is
 	/// written here too.
@@ -386,13 +393,20 @@ public partial class PeliController : MonoBehaviour
 	{
 		if (pause)
 		{
+			Tallenna64Tietoa("PoistumisAika", DateTime.Now.Ticks);
 			TallennaTiedot();
 			PlayerPrefs.Save();
+		}
+		else
+		{
+			AsetaJatketaankoPelia();
+			TarkistaPaiva();
 		}
 	}
 
 	public virtual void OnApplicationQuit()
 	{
+		Tallenna64Tietoa("PoistumisAika", DateTime.Now.Ticks);
 		TallennaTiedot();
 		PlayerPrefs.Save();
 	}

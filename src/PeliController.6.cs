@@ -832,6 +832,8 @@ public partial class PeliController : MonoBehaviour
         }
     }
 
+    public virtual IEnumerator PaivitaRefreshAika() { return new bn(this).GetEnumerator(); }
+
     [Serializable]
     internal sealed class bn : GenericGenerator<WaitForSeconds>
     {

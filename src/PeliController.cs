@@ -451,6 +451,7 @@ public partial class PeliController : MonoBehaviour
         // tiedotLadattu.
         InvokeRepeating("AutoSave", 120f,120f);
 
+        TarkistaPaiva();
     }
     #endregion
  

@@ -45,6 +45,11 @@ public class SwipeControl : MonoBehaviour
 		else if(xKamera == 40)kuvakulma = 3;
 	}
 	
+	public void Update ()
+	{
+		if(paalla)SwipeX();
+	}
+	
 	public void SwipeX (){
 		if(Input.touchCount > 0)  
 		{

@@ -32,6 +32,11 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
+			foreach (GameObject go in all)
+			{
+				go.destroyed = true;
+				foreach (Component c in go.components) c.destroyed = true;
+			}
 			all.Clear();
 			destroyQueue.Clear();
 			coroutines.Clear();
@@ -246,6 +251,7 @@ namespace UnityEngine
 			GUI.clicked = null;
 			DestroyQueued();
 			Input.EndFrame();
+			if (Application.levelToLoad != null) Host.Load(Application.levelToLoad);
 		}
 
 		private static void RunInvokes()

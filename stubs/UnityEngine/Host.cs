@@ -1,5 +1,6 @@
 // Stand-in for the Unity player's host part: loads a scene that the caller builds, runs frames,
 // gives taps and quits. Used by the player (the start) and the tests only; the scripts never call it.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -9,6 +10,9 @@ namespace UnityEngine
 		public static string prefsPath;
 		public static float frameTime = 1f / 30f;
 		internal static GameObject target;
+
+		// The builders of the scenes that Application.LoadLevel can load, by name.
+		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 
 		public static List<string> Log
 		{
@@ -46,6 +50,24 @@ namespace UnityEngine
 		public static void EndLoad()
 		{
 			Engine.EndLoad();
+		}
+
+		// Builds and loads a scene from scenes.
+		public static void Load(string sceneName)
+		{
+			Application.levelToLoad = null;
+			BeginLoad(sceneName);
+			scenes[sceneName]();
+			EndLoad();
+		}
+
+		// The app goes to the background (true) or comes back (false).
+		public static void Pause(bool pause)
+		{
+			foreach (GameObject go in Engine.all.ToArray())
+				if (go.InScene)
+					foreach (Component c in go.components.ToArray())
+						if (c is MonoBehaviour && ((MonoBehaviour)c).awoken) Engine.Call((MonoBehaviour)c, "OnApplicationPause", new object[] { pause }, false);
 		}
 
 		// Takes a root object and its children out of the scene: a template for Instantiate.

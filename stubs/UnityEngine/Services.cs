@@ -183,7 +183,14 @@ namespace UnityEngine
 	public static class Application
 	{
 		internal static string levelName = "";
+		internal static string levelToLoad;
 		internal static bool quitting;
+
+		// The scene is changed at the end of the frame: the old one goes, the host builds the new one.
+		public static void LoadLevel(string name)
+		{
+			levelToLoad = name;
+		}
 
 		public static string loadedLevelName
 		{
