@@ -51,8 +51,7 @@ public class CoinDetector : MonoBehaviour {
 		cComboInd++;
 		if (cComboInd >= coinCombo){
 			cComboInd = 0;
-			// Here the bonus is added to the base coin, so a combo tap gives 6 to 11.
-			maara += Random.Range(5,11);
+			maara = Random.Range(5,11);
 		}
 		
 		pc.LisaaSiivu(maara,Camera.main.ScreenToWorldPoint(mp));

@@ -436,11 +436,9 @@ public partial class PeliController : MonoBehaviour
 		}
 		float kolikotNyt = saadutKolikot;
 		saadutKolikot = 0;
-		// kCPM is a running sum over the ten CPMLista slots. The slot after the current one is the
-		// oldest sample, so it is subtracted before the current slot is written. Index 9 wraps to
-		// slot 0.
-		if (vertailuKerroin != 9) kCPM += kolikotNyt - CPMLista[vertailuKerroin + 1];
-		else kCPM += kolikotNyt - CPMLista[0];
+		// kCPM is a running sum over the ten CPMLista slots. The current slot still holds the
+		// oldest sample, ten calls old, so it is subtracted before it is overwritten.
+		kCPM += kolikotNyt - CPMLista[vertailuKerroin];
 		CPMLista[vertailuKerroin] = kolikotNyt;
 		// Ten samples summed and multiplied by 12, plus the passive slicesMin. For example, kCPM
 		// 50 and slicesMin 30 give 630.

@@ -695,9 +695,8 @@ public partial class PeliController : MonoBehaviour
                             controller.AvaaIkkuna("You bought the yacht!" +
                                                   "\n\nPeople are wealthier here,\nso they'll\nthrow money more often.");
                         controller.AvaaIkkuna("There are also new\nitems unlocked at the shop.");
-                        // Home levels 1 and 2 give achievements 0 and 1. Level 0 would pass -1 and
-                        // levels 3 and up give none.
-                        if (controller.ymparistolevel >= 0 && controller.ymparistolevel < 3)
+                        // Home levels 1, 2 and 3 give achievements 0, 1 and 2.
+                        if (controller.ymparistolevel >= 1 && controller.ymparistolevel <= 3)
                             controller.AsetaAchievement(controller.ymparistolevel - 1);
                         YieldDefault(1);
                         return false;

@@ -589,9 +589,8 @@ public partial class PeliController : MonoBehaviour
                 }
 
                 //Powerup-upgradet
-                for (int i = 1; i < powerupUpgrades.Length; i++)
+                for (int i = 0; i < powerupUpgrades.Length; i++)
                 {
-                    //Ensimmäinen ohitetaan, silmukka alkaa ykkösestä
                     powerupUpgrades[i].AsetaLevel(PlayerPrefs.GetInt("KauppaPowerup" + i));
                     if (i > 0)
                     {

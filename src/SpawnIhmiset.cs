@@ -211,8 +211,8 @@ public class SpawnIhmiset : MonoBehaviour {
 			if(tuplaLuottokortit)
 				jakaja = 17;
 			
-			// tutorialLuottokortit indexes the 20-slot tutorial table, so it stops at 19.
-			if(pc.tutorial == 5 && tutorialLuottokortit < 19) {
+			// tutorialLuottokortit indexes the 20-slot tutorial table.
+			if(pc.tutorial == 5 && tutorialLuottokortit < 20) {
 				if(tutorialArvottuTaulukko[tutorialLuottokortit] == 1) 					//luottokorttiheitto
 					iScriptit[ind].AlustaHeitto(Random.Range(0.3f, 0.7f), 1, true, false);
 				else if(Random.Range(0, 24) == 0) 							//Sakkiheitto, 500 rahaa heitettynä

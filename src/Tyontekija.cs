@@ -407,10 +407,8 @@ public class Tyontekija : MonoBehaviour {
 	
 	public void LisaaOmaExpSuoraan(int expMaara){
 		int counter=0;
-		// Loops while more than 1 remains, so one point of the amount is never added, and an
-		// amount of 1 or less adds nothing; level checks happen only every 6 points, so the last
-		// few points wait for a later check.
-		while(expMaara >1){
+		// Level checks happen only every 6 points, so the last few points wait for a later check.
+		while(expMaara > 0){
 			exp++;
 			expMaara--;
 			counter ++;

@@ -1629,7 +1629,7 @@ public class TyontekijaController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Checks floor by floor. An empty floor ends the whole pass, so higher floors are skipped. One
+	/// Checks floor by floor; a floor with nobody at work is passed over. One
 	/// busy worker with more than 4 s left may speak: with three candidates the odds are 1 in 2,
 	/// otherwise 1 in 3.
 	/// </summary>
@@ -1642,7 +1642,7 @@ public class TyontekijaController : MonoBehaviour {
 				}
 			}
 			if(huoneet.Count == 0){
-				return;
+				continue;
 			}
 			bool phpuhu = false;
 			if(huoneet.Count > 2){
