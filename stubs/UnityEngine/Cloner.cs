@@ -37,7 +37,6 @@ namespace UnityEngine
 			{
 				if (c is Transform) continue;
 				Component cc = (Component)Activator.CreateInstance(c.GetType());
-				cc.name = c.name;
 				copy.Attach(cc);
 				map[c] = cc;
 			}

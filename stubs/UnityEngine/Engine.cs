@@ -229,7 +229,7 @@ namespace UnityEngine
 					foreach (Component c in go.components)
 						if (c is MonoBehaviour && ((MonoBehaviour)c).awoken && ((MonoBehaviour)c).enabled) live.Add((MonoBehaviour)c);
 			foreach (MonoBehaviour b in live)
-				if (!b.started && Alive(b) && b.enabled)
+				if (!b.started && Alive(b) && b.enabled && b.gameObject.activeInHierarchy)
 				{
 					b.started = true;
 					IEnumerator routine = Call(b, "Start", null, false) as IEnumerator;

@@ -19,6 +19,12 @@ namespace UnityEngine
 			get { return Engine.log; }
 		}
 
+		// The objects of the loaded scene, shown or hidden; prefabs are not among them.
+		public static List<GameObject> SceneObjects()
+		{
+			return Engine.all.FindAll(go => go.InScene);
+		}
+
 		public static bool Quitted
 		{
 			get { return Application.quitting; }

@@ -9,10 +9,20 @@ namespace UnityEngine
 		private string objectName = "";
 		internal bool destroyed;
 
+		// A component's name is its object's name, as in Unity.
 		public string name
 		{
-			get { return objectName; }
-			set { objectName = value; }
+			get
+			{
+				Component c = this as Component;
+				return c != null && c.owner != null ? c.owner.name : objectName;
+			}
+			set
+			{
+				Component c = this as Component;
+				if (c != null && c.owner != null) c.owner.name = value;
+				else objectName = value;
+			}
 		}
 
 		// A destroyed object compares equal to null, as in Unity.
