@@ -50,6 +50,8 @@ public static partial class Peli
 		SwipeControl sw = kamera.AddComponent<SwipeControl>();
 		sw.kamera = kamera.transform;
 		sw.kohtienMaara = 4;
+		// A swipe a third of the screen wide turns the view (dx is screen widths times deltaTime).
+		sw.xMuutos = 0.01f;
 
 		Gui();
 		Koti();

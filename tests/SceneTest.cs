@@ -45,6 +45,7 @@ public abstract class SceneTest : IDisposable
 
 	protected static void NoErrors()
 	{
-		Assert.Empty(Host.Log.FindAll(l => l.StartsWith("Error: ")));
+		System.Collections.Generic.List<string> errors = Host.Log.FindAll(l => l.StartsWith("Error: "));
+		Assert.True(errors.Count == 0, string.Join("\n", errors));
 	}
 }
