@@ -85,7 +85,7 @@ namespace UnityEngine
 				foreach (object item in (IList)value) list.Add(Copy(item, map));
 				return list;
 			}
-			if (type.IsClass && type != typeof(string) && type.IsSerializable)
+			if (type.IsClass && type != typeof(string) && type.IsDefined(typeof(SerializableAttribute), false))
 			{
 				object copy = Activator.CreateInstance(type);
 				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
