@@ -32,6 +32,9 @@ public static partial class Peli
 			Tavara("Space travel", 1000000, 1, 25, 0, "A trip to space", 0),
 			Tavara("Blimp ride", 5000, 1, 5, 0, "A ride in a blimp", 0) };
 		pc.specials = new[] { Tavara("Scratch Card", 500, 1, 1, 0, "Scratch and win!", 0) };
+		// PaivitaKauppa never fills the specials page: its texts are the Inspector's.
+		foreach (TextMesh t in Etsi("KauppaObject_Special0").GetComponentsInChildren<TextMesh>())
+			if (t.name != "Level") t.text = t.name == "Cost" ? "" + pc.specials[0].HaeHinta() : pc.specials[0].HaeTiedot();
 
 		// Places: the street, motel, bungalow, mansion and yacht.
 		string[] paikat = { "Street", "Motel", "Bungalow", "Mansion", "Yacht" };

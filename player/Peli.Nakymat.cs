@@ -261,18 +261,24 @@ public static partial class Peli
 	// ---- Work (x -40): the building with its floors and rooms, the workers window, the room
 	// view and the new-floor view ----
 
+	// SpawnaaKerros steps the floors 0.70552 in the building's units and AsetaKameranRajat scrolls
+	// 2.2433 a floor: the building is scaled so that the two agree (and the floors, 2.03 high, do
+	// not overlap); what lies in it is scaled back.
+	const float Rakennus = 2.2433f / 0.70552f;
+
 	static void Tyopaikka()
 	{
-		GameObject tp = Uusi("tyopaikka", null, -40.02f, -0.78f);
+		GameObject tp = Uusi("tyopaikka", null, -40.02f, -0.78f, 0, Rakennus);
 		GameObject kerros = Kerros(tp);
 		kerros.transform.localPosition = new Vector3(0.01721992f, 0.3837978f, 0);
-		kerros.transform.localScale = new Vector3(3.128642f, 3.128642f, 1);
+		// SpawnaaKerros sets this scale before the parent, so it is the floor's scale in the world.
+		kerros.transform.localScale = new Vector3(3.128642f / Rakennus, 3.128642f / Rakennus, 1);
 		GameObject dummy = Uusi("huone0", Etsi("TyoController"));
 		tc.huoneet = new List<Tyohuone> { dummy.AddComponent<Tyohuone>() };
 		dummy.SetActive(false);
 		foreach (Tyohuone h in kerros.GetComponentsInChildren<Tyohuone>()) tc.huoneet.Add(h);
 		tc.kerrosObj = Prefab(Kerros(null));
-		GameObject katto = Kuva("Katto", tp, 0, 0.8853058f).gameObject;
+		GameObject katto = Kuva("Katto", tp, 0, 0.8853058f, 0, 1 / Rakennus).gameObject;
 		LoopClamp kyltti = LC(Nappi("upgradeTyopaikkaa", katto, 1, 0.2f, 1.2f, 0.5f), 0, 0.4f);
 		kyltti.pysahdyPerilla = true;
 		kyltti.nopeus = 3;
@@ -280,18 +286,20 @@ public static partial class Peli
 		tc.ovet = new LoopClamp[4];
 		for (int i = 0; i < 4; i++)
 		{
-			LoopClamp ovi = tc.ovet[i] = LC(Kuva("Ovi" + (i + 1), tp, i < 2 ? -0.6f + 0.3f * i : -2.6f + 0.3f * i, -1.5f, -0.1f).gameObject, i % 2 == 0 ? -0.3f : 0.3f);
+			LoopClamp ovi = tc.ovet[i] = LC(Kuva("Ovi" + (i + 1), tp, (i < 2 ? -0.6f + 0.3f * i : -2.6f + 0.3f * i) / Rakennus, -1.5f / Rakennus, -0.1f, 1 / Rakennus).gameObject, (i % 2 == 0 ? -0.3f : 0.3f) / Rakennus);
 			ovi.yksiLiike = false;
 			ovi.loopKerrat = 1;
 			ovi.delay = 1;
 			ovi.nopeus = 2;
 		}
-		GameObject myyty = Kuva("TyopaikkaMyytavana", null, -40, -0.4f, -1).gameObject;
-		Alue(myyty, 6, 3.5f);
-		Nappi("perustayritys", myyty, 0, -0.3f, 2, 0.8f);
+		// The sign covers the building up to the roof's buttons until the company is founded.
+		GameObject myyty = Kuva("TyopaikkaMyytavana", null, -40, 0.35f, -1).gameObject;
+		Alue(myyty, 6, 5.4f);
+		Nappi("perustayritys", myyty, 0, -1.05f, 2, 0.8f);
 		Uusi("PalkatutTyontekijat");
 		Uusi("Camera2", null, -40, 0, -3.5f);
-		Nappi("TopWorker_Avaa", null, -37.6f, 2.8f, 1.2f, 0.8f, -0.5f);
+		// Beside the entrance, below the rooms of every floor.
+		Nappi("TopWorker_Avaa", null, -37.4f, -1.6f, 1.2f, 0.8f, -0.5f);
 		GameObject tw = pc.topWorkerObj = Uusi("TopWorkers", null, -40, -3, -6);
 		Alue(tw, 7, 20);
 		for (int i = 1; i <= 3; i++)

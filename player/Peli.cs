@@ -375,5 +375,8 @@ public static partial class Peli
 		Teksti("MenuInfotekstia", pc.alaMenut[6], 0, 2);
 		Kuva("VaihtuvaYmparistoKuva", pc.alaMenut[7], -1.5f, -1.5f);
 		Kuva("VaihtuvaElainKuva", pc.alaMenut[7], 1.5f, -1.5f);
+		// Saved hidden: PeliController.Awake shows it for a moment, which wakes its buttons, so the
+		// option toggles save their defaults before Start reads them.
+		sm.SetActive(false);
 	}
 }

@@ -19,7 +19,8 @@ public partial class PeliController : MonoBehaviour
 		else if (Random.Range(0, 3) == 0) task[1].paaty = (int)(task[1].paaty * 2f);
 
 		AmmattiTehtava arvottuTyo = tc.ArvoOmienTyotehtavista();
-		string tehtavanNimi = tc.HaeAmmatinTietynTehtavanNimi(arvottuTyo.ammatti, arvottuTyo.tehtava);
+		// Without own workers the draw gives -1 and task 4 is never picked (ArvoTask), so no name.
+		string tehtavanNimi = arvottuTyo.ammatti < 0 ? "" : tc.HaeAmmatinTietynTehtavanNimi(arvottuTyo.ammatti, arvottuTyo.tehtava);
 		tyoTaskAmmatti = arvottuTyo.ammatti;
 		tyoTaskTehtava = arvottuTyo.tehtava;
 		task[4].nimi = tehtavanNimi;

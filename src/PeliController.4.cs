@@ -56,6 +56,8 @@ public virtual void AvaaKirjastoObjektitJosVoiKirjastossa(){
 	else{
 		AvaaTyoNakyma(1);
 		koulutusValintaPaalla = true;
+		// The work button closes the list in the library too.
+		tyoIkkunaNappi.SetActive(true);
 	}
 }
 
@@ -90,8 +92,10 @@ public virtual void AvaaTyo(bool avaa){
 		}
 		if(cc.HaeKameranPaikkaX() == -40f)
 			cc.tila = 1;
-		else
+		else{
 			cc.tila = 0;
+			tyoIkkunaNappi.SetActive(false);
+		}
 	}
 }
 

@@ -56,6 +56,33 @@ public class DayTests : SceneTest
 		Assert.Null(GameObject.Find("DailyRewards"));
 	}
 
+	// Sam was at work in room 1 with ten minutes left when the game was left two hours ago.
+	[Fact]
+	public void TimeAwayPaysAWorkingWorker()
+	{
+		PlayerPrefs.SetInt("Slices", 1000);
+		PlayerPrefs.SetInt("OmatTyontekijat", 1);
+		PlayerPrefs.SetString("Nimi0", "Sam");
+		PlayerPrefs.SetString("Vaatekoodi0", "0,0,0,0,0,0,-1");
+		PlayerPrefs.SetInt("Palkattu0", 1);
+		PlayerPrefs.SetInt("TyontekijaLevel0", 1);
+		PlayerPrefs.SetInt("Huonetila1", 4);
+		PlayerPrefs.SetInt("Toissa0", 1);
+		PlayerPrefs.SetInt("TehtavaNro0", 1);
+		PlayerPrefs.SetInt("TyoAikaJaljella0", 600);
+		PlayerPrefs.SetString("PoistumisAika", Convert.ToBase64String(BitConverter.GetBytes(DateTime.Now.AddHours(-2).Ticks)));
+		Tallennus(0, 1);
+		Peli.Lataa();
+		Run(2);
+		// The work done while away levels Sam up; that window comes first.
+		Assert.StartsWith("Congratulations,\nSam", GameObject.Find("tausta_teksti").GetComponent<TextMesh>().text);
+		Assert.True(Host.Tap("Continue_nappi"));
+		Run(1);
+		Assert.StartsWith("While you were away", GameObject.Find("tausta_teksti").GetComponent<TextMesh>().text);
+		Assert.True(GameObject.Find("PeliController").GetComponent<PeliController>().slices > 1000);
+		Assert.NotEqual(4, Tc().HaeHuoneenTila(1));
+	}
+
 	[Fact]
 	public void ResetLeavesNoSaveBehind()
 	{

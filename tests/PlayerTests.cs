@@ -1,5 +1,5 @@
 // Tests through the player's scene "peli": the start, a start from a save, the first taps of
-// a new player, and the purchase stand-in.
+// a new player. (The purchase stand-in's test is in ServiceJobTests, through the menu.)
 using UnityEngine;
 using Xunit;
 
@@ -55,27 +55,5 @@ public class PlayerTests : SceneTest
 		Run(3);
 		Assert.True(int.Parse(Teksti("sText")) >= 10);
 		Assert.Equal("2|11", Teksti("tutTekstia"));
-	}
-
-	// The purchase stand-in answers unpaid; only a test's own setting makes it pay.
-	[Fact]
-	public void PurchasesAreUnpaidUnlessATestPays()
-	{
-		Peli.Lataa();
-		Run(1.5f);
-		PeliController pc = GameObject.Find("PeliController").GetComponent<PeliController>();
-		pc.OstoPyynto(1);
-		Assert.Equal(0, pc.setelit);
-		Assert.Contains("Purchase: virtual_cards_25 not paid (no billing service)", Host.Log);
-		Ostokset.maksaa = true;
-		try
-		{
-			pc.OstoPyynto(1);
-		}
-		finally
-		{
-			Ostokset.maksaa = false;
-		}
-		Assert.Equal(25, pc.setelit);
 	}
 }
