@@ -9,7 +9,6 @@ namespace UnityEngine
 	{
 		public static string prefsPath;
 		public static float frameTime = 1f / 30f;
-		internal static GameObject target;
 
 		// The builders of the scenes that Application.LoadLevel can load, by name.
 		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
@@ -117,7 +116,6 @@ namespace UnityEngine
 				}
 				return true;
 			}
-			target = go;
 			Input.Press(to);
 			Step();
 			return true;

@@ -163,7 +163,7 @@ namespace UnityEngine
 					Collider2D col = c as Collider2D;
 					if (col == null || !col.enabled || !col.Contains(p)) continue;
 					float z = go.transform.position.z;
-					if (z < bestZ || (z == bestZ && go == Host.target))
+					if (z < bestZ)
 					{
 						best = go;
 						bestZ = z;
