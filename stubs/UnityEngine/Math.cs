@@ -34,11 +34,6 @@ namespace UnityEngine
 		{
 			return new Vector2(v.x, v.y);
 		}
-
-		public override string ToString()
-		{
-			return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ")";
-		}
 	}
 
 	public struct Vector3
@@ -80,11 +75,6 @@ namespace UnityEngine
 		public static Vector3 operator *(Vector3 a, float d)
 		{
 			return new Vector3(a.x * d, a.y * d, a.z * d);
-		}
-
-		public override string ToString()
-		{
-			return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")";
 		}
 	}
 

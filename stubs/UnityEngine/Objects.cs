@@ -54,11 +54,6 @@ namespace UnityEngine
 			return base.GetHashCode();
 		}
 
-		public override string ToString()
-		{
-			return objectName;
-		}
-
 		public static Object Instantiate(Object original)
 		{
 			GameObject go = original as GameObject;
@@ -92,10 +87,6 @@ namespace UnityEngine
 			myTransform.owner = this;
 			components.Add(myTransform);
 			Engine.all.Add(this);
-		}
-
-		public GameObject() : this("New Game Object")
-		{
 		}
 
 		public Transform transform
