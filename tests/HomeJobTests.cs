@@ -224,7 +224,7 @@ public class HomeJobTests : SceneTest
 		Host.Run(1);
 		Assert.NotNull(GameObject.Find("CPMNakyma"));
 		Assert.Null(GameObject.Find("ScrollMenu"));
-		Assert.Equal(new[] { "Error: Trying to call method: PeliController.VarmistaNapit couldn't be called." }, Host.Log.FindAll(l => l.StartsWith("Error: ")));
+		Assert.Equal(new[] { "Error: Trying to Invoke method: PeliController.VarmistaNapit couldn't be called." }, Host.Log.FindAll(l => l.StartsWith("Error: ")));
 	}
 
 	[Fact]

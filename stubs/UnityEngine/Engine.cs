@@ -81,7 +81,7 @@ namespace UnityEngine
 			MethodInfo m = Find(b.GetType(), name, args);
 			if (m == null)
 			{
-				if (required) LogError("Trying to call method: " + b.GetType().Name + "." + name + " couldn't be called.");
+				if (required) LogError("Trying to Invoke method: " + b.GetType().Name + "." + name + " couldn't be called.");
 				return null;
 			}
 			return Invoke(b, m, m.GetParameters().Length == 0 ? null : args);
