@@ -23,37 +23,9 @@ public class CompanyJobTests : SceneTest
 			Aseta("OmatTyontekijat", 1, "Nimi0", "Sam", "Vaatekoodi0", Vaatteet, "Palkattu0", huone, "TyontekijaLevel0", level,
 				"KerratLepoon0", 1, "Huonetila" + huone, tila);
 		Aseta(muut);
-		PlayerPrefs.Save();
-		Host.UsePrefs(prefsPath);
-		Peli.Lataa();
-		Run(1.5f);
+		Kaynnista();
 		pc = GameObject.Find("PeliController").GetComponent<PeliController>();
 		tc = GameObject.Find("TyoController").GetComponent<TyontekijaController>();
-	}
-
-	static void Aseta(params object[] p)
-	{
-		for (int i = 0; i < p.Length; i += 2)
-			if (p[i + 1] is int) PlayerPrefs.SetInt((string)p[i], (int)p[i + 1]);
-			else PlayerPrefs.SetString((string)p[i], (string)p[i + 1]);
-	}
-
-	// Taps each object in turn, as a user would; each must be on the screen.
-	static void Napauta(params string[] nimet)
-	{
-		foreach (string nimi in nimet)
-		{
-			Assert.True(Host.Tap(nimi), nimi + " is not on the screen");
-			Run(0.5f);
-		}
-	}
-
-	static string Teksti(string nimi, string isa = null)
-	{
-		GameObject go = GameObject.Find(isa ?? nimi);
-		foreach (TextMesh t in go.GetComponentsInChildren<TextMesh>())
-			if (t.gameObject.name == nimi) return t.text;
-		return null;
 	}
 
 	static float KameraX()

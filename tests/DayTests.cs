@@ -5,19 +5,14 @@ using Xunit;
 
 public class DayTests : SceneTest
 {
-	// A save of a player past the tutorial whose last day was daysAgo days ago.
+	// A save of a player past the tutorial whose last day was daysAgo days ago; then the scene
+	// is loaded.
 	void Tallennus(int daysAgo, int putkeen)
 	{
 		DateTime paiva = DateTime.Now.AddDays(-daysAgo);
-		PlayerPrefs.SetInt("Level", 3);
-		PlayerPrefs.SetInt("Tutorial", 50);
-		PlayerPrefs.SetString("KerjalaisenVaatekoodi", "0,0,0,0,0,0,-1");
-		PlayerPrefs.SetInt("JouluToivotus", 1);
-		PlayerPrefs.SetInt("edellinenPaiva", paiva.DayOfYear);
-		PlayerPrefs.SetInt("edellinenVuosi", paiva.Year);
-		PlayerPrefs.SetInt("paivatPutkeen", putkeen);
-		PlayerPrefs.Save();
-		Host.UsePrefs(prefsPath);
+		Aseta("Level", 3, "Tutorial", 50, "KerjalaisenVaatekoodi", "0,0,0,0,0,0,-1", "JouluToivotus", 1,
+			"edellinenPaiva", paiva.DayOfYear, "edellinenVuosi", paiva.Year, "paivatPutkeen", putkeen);
+		Kaynnista(2);
 	}
 
 	static TyontekijaController Tc()
@@ -29,12 +24,10 @@ public class DayTests : SceneTest
 	public void NewDayRollsCandidatesAndOpensTheDailyReward()
 	{
 		Tallennus(1, 2);
-		Peli.Lataa();
-		Run(2);
 		Assert.Equal(3, PlayerPrefs.GetInt("paivatPutkeen"));
 		Assert.Equal(DateTime.Now.DayOfYear, PlayerPrefs.GetInt("edellinenPaiva"));
 		Assert.NotEmpty(Tc().iMyytavat);
-		Assert.StartsWith("There are new workers", GameObject.Find("tausta_teksti").GetComponent<TextMesh>().text);
+		Assert.StartsWith("There are new workers", Teksti("tausta_teksti"));
 		Assert.True(Host.Tap("Continue_nappi"));
 		Run(1);
 		Assert.NotNull(GameObject.Find("DailyRewards"));
@@ -45,8 +38,6 @@ public class DayTests : SceneTest
 	public void MissedDayRestartsTheStreakAndTheSameDayGoesOn()
 	{
 		Tallennus(3, 5);
-		Peli.Lataa();
-		Run(2);
 		Assert.Equal(0, PlayerPrefs.GetInt("paivatPutkeen"));
 		Host.Quit();
 		Host.UsePrefs(prefsPath);
@@ -60,25 +51,15 @@ public class DayTests : SceneTest
 	[Fact]
 	public void TimeAwayPaysAWorkingWorker()
 	{
-		PlayerPrefs.SetInt("Slices", 1000);
-		PlayerPrefs.SetInt("OmatTyontekijat", 1);
-		PlayerPrefs.SetString("Nimi0", "Sam");
-		PlayerPrefs.SetString("Vaatekoodi0", "0,0,0,0,0,0,-1");
-		PlayerPrefs.SetInt("Palkattu0", 1);
-		PlayerPrefs.SetInt("TyontekijaLevel0", 1);
-		PlayerPrefs.SetInt("Huonetila1", 4);
-		PlayerPrefs.SetInt("Toissa0", 1);
-		PlayerPrefs.SetInt("TehtavaNro0", 1);
-		PlayerPrefs.SetInt("TyoAikaJaljella0", 600);
-		PlayerPrefs.SetString("PoistumisAika", Convert.ToBase64String(BitConverter.GetBytes(DateTime.Now.AddHours(-2).Ticks)));
+		Aseta("Slices", 1000, "OmatTyontekijat", 1, "Nimi0", "Sam", "Vaatekoodi0", "0,0,0,0,0,0,-1", "Palkattu0", 1,
+			"TyontekijaLevel0", 1, "Huonetila1", 4, "Toissa0", 1, "TehtavaNro0", 1, "TyoAikaJaljella0", 600,
+			"PoistumisAika", Convert.ToBase64String(BitConverter.GetBytes(DateTime.Now.AddHours(-2).Ticks)));
 		Tallennus(0, 1);
-		Peli.Lataa();
-		Run(2);
 		// The work done while away levels Sam up; that window comes first.
-		Assert.StartsWith("Congratulations,\nSam", GameObject.Find("tausta_teksti").GetComponent<TextMesh>().text);
+		Assert.StartsWith("Congratulations,\nSam", Teksti("tausta_teksti"));
 		Assert.True(Host.Tap("Continue_nappi"));
 		Run(1);
-		Assert.StartsWith("While you were away", GameObject.Find("tausta_teksti").GetComponent<TextMesh>().text);
+		Assert.StartsWith("While you were away", Teksti("tausta_teksti"));
 		Assert.True(GameObject.Find("PeliController").GetComponent<PeliController>().slices > 1000);
 		Assert.NotEqual(4, Tc().HaeHuoneenTila(1));
 	}
@@ -87,8 +68,6 @@ public class DayTests : SceneTest
 	public void ResetLeavesNoSaveBehind()
 	{
 		Tallennus(0, 1);
-		Peli.Lataa();
-		Run(2);
 		Assert.True(Host.Tap("MenuNappi"));
 		Run(1);
 		Assert.True(Host.Tap("Menu_Options"));
@@ -109,8 +88,6 @@ public class DayTests : SceneTest
 	public void SwipeMovesTheCameraToTheNextView()
 	{
 		Tallennus(0, 1);
-		Peli.Lataa();
-		Run(2);
 		Transform kamera = GameObject.Find("Main Camera").transform;
 		Assert.Equal(0, kamera.position.x);
 		// From the beggar to the breakfast board: a swipe to the right, back to the work view.

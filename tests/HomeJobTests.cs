@@ -17,34 +17,14 @@ public class HomeJobTests : SceneTest
 		object[] p = { "Tutorial", 50, "Level", level, "Exp", level < 6 ? alut[level] : 0, "Slices", slices,
 			"KerjalaisenVaatekoodi", "0,0,0,0,0,0,-1", "JouluToivotus", 1, "KirjastossaVierailtu", 1,
 			"edellinenPaiva", DateTime.Now.DayOfYear, "edellinenVuosi", DateTime.Now.Year };
-		foreach (object[] a in new[] { p, muut })
-			for (int i = 0; i < a.Length; i += 2)
-				if (a[i + 1] is int) PlayerPrefs.SetInt((string)a[i], (int)a[i + 1]);
-				else PlayerPrefs.SetString((string)a[i], (string)a[i + 1]);
-		PlayerPrefs.Save();
-		Host.UsePrefs(prefsPath);
-		Peli.Lataa();
-		Run(1.5f);
-	}
-
-	// Taps each object in turn, as a user would; each must be on the screen.
-	static void Napauta(params string[] nimet)
-	{
-		foreach (string nimi in nimet)
-		{
-			Assert.True(Host.Tap(nimi), nimi + " is not on the screen");
-			Run(0.5f);
-		}
+		Aseta(p);
+		Aseta(muut);
+		Kaynnista();
 	}
 
 	static void SuljeIkkunat()
 	{
 		for (int i = 0; i < 5 && GameObject.Find("Continue_nappi") != null; i++) Napauta("Continue_nappi");
-	}
-
-	static string Teksti(string nimi, string isa = null)
-	{
-		return GameObject.Find(isa ?? nimi).GetComponentsInChildren<TextMesh>().First(t => t.gameObject.name == nimi).text;
 	}
 
 	static int Luku(string nimi)

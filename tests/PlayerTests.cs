@@ -5,11 +5,6 @@ using Xunit;
 
 public class PlayerTests : SceneTest
 {
-	static string Teksti(string nimi)
-	{
-		return GameObject.Find(nimi).GetComponent<TextMesh>().text;
-	}
-
 	// PeliController's Awake and Start run without an error and the tutorial begins.
 	[Fact]
 	public void FreshStartShowsTheTutorial()
@@ -23,16 +18,8 @@ public class PlayerTests : SceneTest
 	[Fact]
 	public void StartFromASaveLoadsLevelCoinsAndClothes()
 	{
-		PlayerPrefs.SetInt("Level", 5);
-		PlayerPrefs.SetInt("Exp", 5400);
-		PlayerPrefs.SetInt("Slices", 1234);
-		PlayerPrefs.SetInt("Setelit", 7);
-		PlayerPrefs.SetInt("Tutorial", 50);
-		PlayerPrefs.SetString("KerjalaisenVaatekoodi", "3,4,5,0,2,6,-1");
-		PlayerPrefs.Save();
-		Host.UsePrefs(prefsPath);
-		Peli.Lataa();
-		Run(1.5f);
+		Aseta("Level", 5, "Exp", 5400, "Slices", 1234, "Setelit", 7, "Tutorial", 50, "KerjalaisenVaatekoodi", "3,4,5,0,2,6,-1");
+		Kaynnista();
 		Assert.Equal("5", Teksti("LevelTeksti"));
 		Assert.Equal("1,234", Teksti("sText"));
 		Assert.Equal("7", Teksti("seteliText"));

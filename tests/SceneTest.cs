@@ -2,6 +2,7 @@
 // generator and its own PlayerPrefs file, removed afterwards.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -41,6 +42,48 @@ public abstract class SceneTest : IDisposable
 	{
 		Host.Run(seconds);
 		NoErrors();
+	}
+
+	// Writes PlayerPrefs from keys and values in turn ("Level", 5, "Nimi0", "Sam", ...): an int
+	// value with SetInt, a string with SetString.
+	protected static void Aseta(params object[] p)
+	{
+		for (int i = 0; i < p.Length; i += 2)
+			if (p[i + 1] is int) PlayerPrefs.SetInt((string)p[i], (int)p[i + 1]);
+			else PlayerPrefs.SetString((string)p[i], (string)p[i + 1]);
+	}
+
+	// Saves the PlayerPrefs written, starts from that file as a new start would, loads the
+	// player's scene and lets it run the seconds given.
+	protected void Kaynnista(float seconds = 1.5f)
+	{
+		PlayerPrefs.Save();
+		Host.UsePrefs(prefsPath);
+		Peli.Lataa();
+		Run(seconds);
+	}
+
+	// Taps each object in turn, as a user would; each must be on the screen. Time runs half a
+	// second after each tap.
+	protected static void Napauta(params string[] nimet)
+	{
+		Napauta(0.5f, nimet);
+	}
+
+	// As Napauta above, with the given seconds after each tap.
+	protected static void Napauta(float seconds, params string[] nimet)
+	{
+		foreach (string nimi in nimet)
+		{
+			Assert.True(Host.Tap(nimi), nimi + " is not on the screen");
+			Run(seconds);
+		}
+	}
+
+	// The text of the TextMesh on the object named nimi, found in the object isa if one is given.
+	protected static string Teksti(string nimi, string isa = null)
+	{
+		return GameObject.Find(isa ?? nimi).GetComponentsInChildren<TextMesh>().First(t => t.gameObject.name == nimi).text;
 	}
 
 	protected static void NoErrors()

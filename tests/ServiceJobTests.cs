@@ -13,15 +13,10 @@ public class ServiceJobTests : SceneTest
 	{
 		object[] perus = { "Tutorial", 50, "Level", 5, "Exp", 5400, "Slices", 100000, "Setelit", 30, "JouluToivotus", 1,
 			"KerjalaisenVaatekoodi", "57,17,29,0,-1,5,1", "edellinenPaiva", DateTime.Now.DayOfYear, "edellinenVuosi", DateTime.Now.Year };
-		foreach (object[] a in new[] { perus, lisat })
-			for (int i = 0; i < a.Length; i += 2)
-				if (a[i + 1] is int) PlayerPrefs.SetInt((string)a[i], (int)a[i + 1]);
-				else PlayerPrefs.SetString((string)a[i], (string)a[i + 1]);
-		PlayerPrefs.Save();
-		Host.UsePrefs(prefsPath);
+		Aseta(perus);
+		Aseta(lisat);
 		Host.Seed(siemen);
-		Peli.Lataa();
-		Run(1.5f);
+		Kaynnista();
 	}
 
 	void Aloita(params object[] lisat)
@@ -39,18 +34,9 @@ public class ServiceJobTests : SceneTest
 	}
 
 	// Taps each object in turn, as a user would, with a second between.
-	static void Napauta(params string[] nimet)
+	static new void Napauta(params string[] nimet)
 	{
-		foreach (string nimi in nimet)
-		{
-			Assert.True(Host.Tap(nimi), nimi);
-			Run(1);
-		}
-	}
-
-	static string Teksti(string nimi)
-	{
-		return GameObject.Find(nimi).GetComponent<TextMesh>().text;
+		SceneTest.Napauta(1, nimet);
 	}
 
 	static string Kuva(string nimi)
