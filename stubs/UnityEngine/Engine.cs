@@ -28,6 +28,7 @@ namespace UnityEngine
 		internal static float time;
 		internal static float deltaTime;
 
+		private static readonly Dictionary<(Type, string, Type), MethodInfo> methods = new Dictionary<(Type, string, Type), MethodInfo>();
 		private const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
 		internal static void Reset()
@@ -59,6 +60,14 @@ namespace UnityEngine
 		// Finds a method by name, public or not, in the class or its bases. args == null: no
 		// parameter; otherwise one parameter that takes the value (a parameterless one will do).
 		private static MethodInfo Find(Type type, string name, object[] args)
+		{
+			var key = (type, name, args == null ? null : args[0] == null ? typeof(object) : args[0].GetType());
+			MethodInfo found;
+			if (!methods.TryGetValue(key, out found)) methods[key] = found = Lookup(type, name, args);
+			return found;
+		}
+
+		private static MethodInfo Lookup(Type type, string name, object[] args)
 		{
 			MethodInfo none = null;
 			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
@@ -159,18 +168,18 @@ namespace UnityEngine
 			if (!received) LogError("SendMessage " + name + " has no receiver! (" + go.name + ")");
 		}
 
-		internal static void SendCollision(GameObject go, GameObject other)
+		// Calls a message such as OnMouseDown on every awake script of the object.
+		internal static void SendEvent(GameObject go, string name, object[] args = null)
 		{
 			foreach (Component c in go.components.ToArray())
-				if (c is MonoBehaviour && ((MonoBehaviour)c).awoken && Alive((MonoBehaviour)c))
-					Call((MonoBehaviour)c, "OnCollisionEnter2D", new object[] { new Collision2D { other = other } }, false);
+				if (c is MonoBehaviour && ((MonoBehaviour)c).awoken && Alive((MonoBehaviour)c)) Call((MonoBehaviour)c, name, args, false);
 		}
 
-		// Calls a message such as OnMouseDown on every script of the object.
-		internal static void SendEvent(GameObject go, string name)
+		// The same on every object of the scene, as Unity sends OnApplicationPause and OnApplicationQuit.
+		internal static void Broadcast(string name, object[] args)
 		{
-			foreach (Component c in go.components.ToArray())
-				if (c is MonoBehaviour && ((MonoBehaviour)c).awoken && Alive((MonoBehaviour)c)) Call((MonoBehaviour)c, name, null, false);
+			foreach (GameObject go in all.ToArray())
+				if (go.InScene) SendEvent(go, name, args);
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
@@ -334,8 +343,8 @@ namespace UnityEngine
 			touching = now;
 			foreach ((Collider2D a, Collider2D b) in entered)
 			{
-				Engine.SendCollision(a.gameObject, b.gameObject);
-				Engine.SendCollision(b.gameObject, a.gameObject);
+				Engine.SendEvent(a.gameObject, "OnCollisionEnter2D", new object[] { new Collision2D { other = b.gameObject } });
+				Engine.SendEvent(b.gameObject, "OnCollisionEnter2D", new object[] { new Collision2D { other = a.gameObject } });
 			}
 		}
 	}

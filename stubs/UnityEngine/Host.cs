@@ -69,10 +69,7 @@ namespace UnityEngine
 		// The app goes to the background (true) or comes back (false).
 		public static void Pause(bool pause)
 		{
-			foreach (GameObject go in Engine.all.ToArray())
-				if (go.InScene)
-					foreach (Component c in go.components.ToArray())
-						if (c is MonoBehaviour && ((MonoBehaviour)c).awoken) Engine.Call((MonoBehaviour)c, "OnApplicationPause", new object[] { pause }, false);
+			Engine.Broadcast("OnApplicationPause", new object[] { pause });
 		}
 
 		// Takes a root object and its children out of the scene: a template for Instantiate.

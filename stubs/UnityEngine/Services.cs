@@ -202,10 +202,7 @@ namespace UnityEngine
 		{
 			if (quitting) return;
 			quitting = true;
-			foreach (GameObject go in Engine.all.ToArray())
-				if (go.InScene)
-					foreach (Component c in go.components.ToArray())
-						if (c is MonoBehaviour && ((MonoBehaviour)c).awoken) Engine.Call((MonoBehaviour)c, "OnApplicationQuit", null, false);
+			Engine.Broadcast("OnApplicationQuit", null);
 			PlayerPrefs.Save();
 		}
 	}
