@@ -39,10 +39,7 @@ public class DayTests : SceneTest
 	{
 		Tallennus(3, 5);
 		Assert.Equal(0, PlayerPrefs.GetInt("paivatPutkeen"));
-		Host.Quit();
-		Host.UsePrefs(prefsPath);
-		Peli.Lataa();
-		Run(2);
+		Uudestaan(2);
 		Assert.Equal(0, PlayerPrefs.GetInt("paivatPutkeen"));
 		Assert.Null(GameObject.Find("DailyRewards"));
 	}

@@ -237,10 +237,7 @@ public class HomeJobTests : SceneTest
 		Napauta("ShopNappi", "KauppaNakyma1", "KauppaObject_Powerup0", "Y_nappi");
 		Assert.Equal(4000, Luku("sText"));
 		Assert.Equal("1", Teksti("Level", "KauppaObject_Powerup0"));
-		Host.Quit();
-		Host.UsePrefs(prefsPath);
-		Peli.Lataa();
-		Run(1.5f);
+		Uudestaan();
 		Napauta("ShopNappi", "KauppaNakyma1");
 		Assert.Equal("1", Teksti("Level", "KauppaObject_Powerup0"));
 		Assert.Equal("2,500", Teksti("Cost", "KauppaObject_Powerup0"));

@@ -63,6 +63,13 @@ public abstract class SceneTest : IDisposable
 		Run(seconds);
 	}
 
+	// Quits (the game saves) and starts again from the same file.
+	protected void Uudestaan(float seconds = 1.5f)
+	{
+		Host.Quit();
+		Kaynnista(seconds);
+	}
+
 	// Taps each object in turn, as a user would; each must be on the screen. Time runs half a
 	// second after each tap.
 	protected static void Napauta(params string[] nimet)

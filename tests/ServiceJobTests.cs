@@ -24,15 +24,6 @@ public class ServiceJobTests : SceneTest
 		Aloita(1, lisat);
 	}
 
-	// Quits (the game saves) and starts again from the same file.
-	void Uudestaan()
-	{
-		Host.Quit();
-		Host.UsePrefs(prefsPath);
-		Peli.Lataa();
-		Run(1.5f);
-	}
-
 	// Taps each object in turn, as a user would, with a second between.
 	static new void Napauta(params string[] nimet)
 	{
