@@ -214,6 +214,213 @@ public partial class PeliController : MonoBehaviour
 		}
 	}
 	
+	public virtual void AvaaKirjastoObjektit(bool avaa){
+		if(kirjastoObject.activeInHierarchy != avaa){
+			kirjastoObject.SetActive(avaa);
+			subGUI1.SetActive(!avaa);
+			if(!avaa && cc.HaeKameranPaikkaX() == -40f)
+				cc.tila = 1;
+		}
+	}
+	
+	public virtual void AvaaKirjastoObjektitJosVoi(){
+		if(tc.OnkoKoulutuksessa())
+			AvaaIkkuna("Only one worker\ncan study at a time.");
+		else if(tc.HaeHuoneenTila(tc.HaeTyontekijanHuone(tc.nTyoNro)) != 2)
+			AvaaIkkuna("Worker must be ready\nin order you\ncan train him/her.");
+		else{
+			kameranEdellinenY = cc.HaeKameranPaikkaY();
+			SiirraKamera("Kirjasto");
+			AvaaKirjastoNakyma(0);
+		}
+	}
+	
+	public virtual void AvaaKirjastoObjektitJosVoiKirjastossa(){
+		if(tc.OnkoKoulutuksessa())
+			AvaaKirjastoNakyma(1);
+		else{
+			AvaaTyoNakyma(1);
+			koulutusValintaPaalla = true;
+			// The work button closes the list in the library too.
+			tyoIkkunaNappi.SetActive(true);
+		}
+	}
+	
+	public virtual void AvaaTyo(){
+		if(tyoObject.activeInHierarchy)
+			AvaaTyo(false);
+		else
+			AvaaTyo(true);
+	}
+	
+	public virtual void AvaaTyo(bool avaa){
+		if(avaa && tutorial < 8)
+			AvaaIkkuna("Complete the tutorial first!");
+		else if(avaa){
+			if(tutorial == 8)
+				SeuraavaVaihde();
+			if(uudetTyontekijat){
+				uudetTyontekijat = false;
+				tc.TyontekijaRefresh();
+			}
+			AvaaTyoNakyma(0);
+			cc2.paalla = false;
+		}
+		else{
+			tyoObject.SetActive(false);
+			subGUI1.SetActive(true);
+			cc2.paalla = true;
+			palkkausHuoneeseen = false;
+			koulutusValintaPaalla = false;
+			for(int i=0; i < tyonapit.Length; i++){
+				tyonapit[i].SetActive(true);
+			}
+			if(cc.HaeKameranPaikkaX() == -40f)
+				cc.tila = 1;
+			else{
+				cc.tila = 0;
+				tyoIkkunaNappi.SetActive(false);
+			}
+		}
+	}
+	
+	public virtual void AvaaTyoNakyma(int uusiNakyma){
+		tyoObject.SetActive(true);
+		subGUI1.SetActive(false);
+		for(int i=0; i < tyoNakymat.Length; i++){
+			tyoNakymat[i].SetActive(false);
+		}
+		tyoNakymat[uusiNakyma].SetActive(true);
+		if(uusiNakyma == 0){
+			cc.VaihdaTila(2);
+			StartCoroutine(PaivitaRefreshAika());
+		}
+		else if(uusiNakyma == 1){
+			tc.PaivitaOmatTyoObjektit();
+			cc.tila = 3;
+			cc.LaskeUudetRajat(tc.kerrokset * 3.04658f);
+		}
+	}
+	
+	public virtual void AvaaTyoMenusta(){
+		if(tutorial < 8)
+			AvaaIkkuna("Complete the tutorial first!");
+		else
+		{
+			StartCoroutine (AvaaMenu());
+			SiirraKamera("Tyot");
+			Invoke("AvaaTyo", 0.11f);
+		}
+	}
+	
+	public virtual void AsetaPalkkausHuoneeseen(bool huoneeseen){
+		palkkausHuoneeseen = huoneeseen;
+	}
+	
+	public virtual void AvaaTarkastelu(bool huoneesta){
+		if(!huoneesta && kameraLiikkunut)
+			return;
+		if(koulutusValintaPaalla){
+			AvaaKirjastoObjektitJosVoi();
+			return;
+		}
+		avattuHuoneesta = huoneesta;
+		if(huoneesta){
+			tc.AsetaNTyoNro(tc.nHuoneNro);
+			AvaaHuoneObjektit(false);
+		}
+		AvaaTyoNakyma(2);
+		cc.tila = 0;
+		for(int i=0; i < tyonapit.Length; i++){
+			tyonapit[i].SetActive(false);
+		}
+		StartCoroutine(tc.PaivitaTarkastelu());
+	}
+	
+	public virtual void TarkasteluBack(){
+		if(avattuHuoneesta){
+			AvaaTyo(false);
+			AvaaHuoneNakyma(tc.HaeHuoneenTila(tc.nHuoneNro));
+		}
+		else{
+			for(int i=0; i < tyonapit.Length; i++){
+				tyonapit[i].SetActive(true);
+			}
+			AvaaTyoNakyma(1);
+		}
+	}
+	
+	public virtual void AvaaHuoneObjektit(){
+		if(huoneObject.activeInHierarchy)
+			AvaaHuoneObjektit(false);
+		else
+			AvaaHuoneObjektit(true);
+	}
+	
+	public virtual void AvaaHuoneObjektit(bool avaa){
+		huoneObject.SetActive(avaa);
+		subGUI1.SetActive(!avaa);
+		if(avaa)
+			cc.tila = 0;
+		else
+			cc.tila = 1;
+	}
+	
+	public virtual void AvaaHuoneNakyma(int uusiNakyma){
+		if(uusiNakyma == 6)
+			AvaaKirjastoNakyma(1);
+		else{
+			AvaaHuoneObjektit(true);
+			for(int i=0; i < huoneNakymat.Length; i++){
+				huoneNakymat[i].SetActive(false);
+			}
+			huoneNakymat[uusiNakyma].SetActive(true);
+			if(uusiNakyma == 0)
+				tc.PaivitaLukittu();
+			else if(uusiNakyma == 2)
+				tc.PaivitaTehtavat();
+			else if(uusiNakyma == 3)
+				StartCoroutine(tc.PaivitaKavellaan());
+			else if(uusiNakyma == 4)
+				StartCoroutine(tc.PaivitaAika());
+			else if(uusiNakyma == 5)
+				StartCoroutine(tc.PaivitaLevataan());
+		}
+	}
+	
+	public virtual void AloitaTyot(int tehtava){
+		tc.AloitaTyot(tehtava);
+		AvaaHuoneNakyma(3);
+		if(tutorial == 10)
+			SeuraavaVaihde();
+	}
+	
+	public virtual void HuonevaloPainettu(){
+		for(int i=1; i < tc.huoneet.Count; i++){
+			if(tc.HaeHuoneenTila(i) == 2){
+				SiirraKamera("Tyot");
+				tc.nHuoneNro = i;
+				AvaaHuoneNakyma(2);
+				return;
+			}
+		}
+	}
+	
+	public virtual void AvaaKerrosNakyma(){
+		if(kameraLiikkunut)
+			return;
+		if(kerrosNakyma.activeInHierarchy){
+			kerrosNakyma.SetActive(false);
+			subGUI1.SetActive(true);
+			cc.tila = 1;
+		}
+		else{
+			kerrosNakyma.SetActive(true);
+			subGUI1.SetActive(false);
+			cc.tila = 0;
+		}
+	}
+	
 	public virtual void AvaaKauppaNakyma(int uusiNakyma){									//Vaihdetaan kaupan näkymä
 		// During the tutorial, from stage 3 up to 49, only the first shop page can be opened.
 		if(tutorial < 50 && tutorial > 2 && uusiNakyma != 0)
