@@ -279,7 +279,7 @@ public static partial class Peli
 		foreach (Tyohuone h in kerros.GetComponentsInChildren<Tyohuone>()) tc.huoneet.Add(h);
 		tc.kerrosObj = Prefab(Kerros(null));
 		GameObject katto = Kuva("Katto", tp, 0, 0.8853058f, 0, 1 / Rakennus).gameObject;
-		LoopClamp kyltti = LC(Nappi("upgradeTyopaikkaa", katto, 1, 0.2f, 1.2f, 0.5f), 0, 0.4f);
+		LoopClamp kyltti = LC(Nappi("upgradeTyopaikkaa", katto, -0.5f, 0.2f, 1.2f, 0.5f), 0, 0.4f);
 		kyltti.pysahdyPerilla = true;
 		kyltti.nopeus = 3;
 		Nappi("tyopaikanylapaa", katto, -0.7f, 0.25f, 1.5f, 0.5f);

@@ -2,6 +2,7 @@
 //   tap NAME       press and release at the object NAME
 //   press NAME     put the pointer down there (while it is down: drag it there)
 //   release        lift the pointer
+//   click LABEL    press the GUI button LABEL (one drawn in OnGUI)
 //   wait SECONDS   let time run
 //   quit           quit the game (as the end of the input does)
 // After each command time runs a little and it prints what changed on the screen: the texts
@@ -52,6 +53,10 @@ public static class Program
 					Host.Release();
 					Host.Run(Tauko);
 					break;
+				case "click":
+					Host.ClickButton(kohde);
+					Host.Run(Tauko);
+					break;
 				case "wait":
 					float s;
 					if (float.TryParse(kohde, NumberStyles.Float, CultureInfo.InvariantCulture, out s))
@@ -67,7 +72,7 @@ public static class Program
 					Host.Quit();
 					break;
 				default:
-					Console.WriteLine("(commands: tap NAME, press NAME, release, wait SECONDS, quit)");
+					Console.WriteLine("(commands: tap NAME, press NAME, release, click LABEL, wait SECONDS, quit)");
 					break;
 			}
 			naytto.Tulosta();

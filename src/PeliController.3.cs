@@ -291,6 +291,7 @@ public partial class PeliController : MonoBehaviour
 			tyoNakymat[i].SetActive(false);
 		}
 		tyoNakymat[uusiNakyma].SetActive(true);
+		cc2.paalla = false;
 		if(uusiNakyma == 0){
 			cc.VaihdaTila(2);
 			StartCoroutine(PaivitaRefreshAika());
@@ -360,6 +361,7 @@ public partial class PeliController : MonoBehaviour
 	public virtual void AvaaHuoneObjektit(bool avaa){
 		huoneObject.SetActive(avaa);
 		subGUI1.SetActive(!avaa);
+		cc2.paalla = !avaa;
 		if(avaa)
 			cc.tila = 0;
 		else
@@ -412,11 +414,13 @@ public partial class PeliController : MonoBehaviour
 		if(kerrosNakyma.activeInHierarchy){
 			kerrosNakyma.SetActive(false);
 			subGUI1.SetActive(true);
+			cc2.paalla = true;
 			cc.tila = 1;
 		}
 		else{
 			kerrosNakyma.SetActive(true);
 			subGUI1.SetActive(false);
+			cc2.paalla = false;
 			cc.tila = 0;
 		}
 	}

@@ -483,6 +483,7 @@ SeuraavaVaihde (  );
 }
 cc.AsetaKameranPaikka ( 40 , 0 );
 cc.tila = 0;
+cc2.kuvakulma = 3;
 cc2.paalla = true;
 StartCoroutine ( AvaaVaatevaihto (  ) );
 kauppaIkkunaNappi.SetActive ( false );

@@ -88,6 +88,7 @@ public class SwipeControl : MonoBehaviour
 		
 		if(kuvakulma == 0)pc.SiirraKamera("Kirjasto");
 		else if(kuvakulma == 1)pc.SiirraKamera("Tyot");
+		else if(kuvakulma == 2 && kamera.position.x == 40)pc.LopetaVaatevaihto();
 		else if(kuvakulma == 2)pc.SiirraKamera("Home");
 		else if(kuvakulma == 3)pc.SiirraKamera("Vaatevaihto");
 		

@@ -978,7 +978,11 @@ public class TyontekijaController : MonoBehaviour {
 		for(int i = nro; i < iOmat.Count; i++){
 			iOmat[i].tyo.nro -= 1;
 			iOmat[i].tyo.TallennaOmanTiedot();
+			PlayerPrefs.SetInt("TehtavaNro" + i, PlayerPrefs.GetInt("TehtavaNro" + (i+1)));
+			iOmat[i].tyo.LisaaRahaaTehty(0);
 		}
+		// The last number is free now; the next worker hired gets it without earnings.
+		PlayerPrefs.SetInt("TopWorker" + iOmat.Count, 0);
 		for(int i = 1; i < huoneet.Count; i++){
 			// Only rooms in state 2 or higher hold a worker.
 			if(huoneet[i].tyontekijaNro > nro && huoneet[i].huonetila >= 2){
@@ -1071,6 +1075,8 @@ public class TyontekijaController : MonoBehaviour {
 			spawnatutOTO++;
 		}
 		for(int i = 0; i < omatTyonTekijat.Count; i++){
+			// A fire moves the workers after it down one place, and their cards with them.
+			omatObjektit[i].name = "OmaTyoObject" + i;
 			int ammattiNro = (int)iOmat[i].tyo.ammattiNro;
 			string etuliite = etuliitteet[iOmat[i].tyo.etuliite].etuLiite;
 			TextMesh[] tekstit = null;

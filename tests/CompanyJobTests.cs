@@ -33,6 +33,14 @@ public class CompanyJobTests : SceneTest
 		return Camera.main.transform.position.x;
 	}
 
+	// Drags from one object to another and lets go.
+	static void Pyyhkaise(string mista, string mihin)
+	{
+		Assert.True(Host.Press(mista) && Host.Press(mihin));
+		Host.Release();
+		Run(1);
+	}
+
 	// J13
 	[Fact]
 	public void ArrowsAndMenuButtonsMoveBetweenTheViews()
@@ -48,6 +56,20 @@ public class CompanyJobTests : SceneTest
 		Assert.Equal(0, KameraX());
 		Napauta("NuoliOikea");
 		Assert.Equal(40, KameraX());
+	}
+
+	// A swipe turns no view while a room is open, and turns it again once the room is left.
+	[Fact]
+	public void ASwipeWaitsUntilTheRoomIsLeft()
+	{
+		Aloita(level: 1);
+		Napauta("NuoliVasen", "huone1");
+		Pyyhkaise("Odottaa_Levelteksti", "Odottaa_Valokuva");
+		Assert.Equal(-40, KameraX());
+		Assert.Equal("Sam", Teksti("Odottaa_Nimi"));
+		Napauta("Huone_Exit");
+		Pyyhkaise("huone3", "huone1");
+		Assert.Equal(0, KameraX());
 	}
 
 	// J14
@@ -219,8 +241,8 @@ public class CompanyJobTests : SceneTest
 		Assert.Equal(0, tc.HaeHuoneenTila(3));
 	}
 
-	// J23: the first floor for 10 Virtual Cards, then (scrolled up to the roof) the second for
-	// 4,000,000 coins.
+	// J23: the first floor for 10 Virtual Cards, then the second for 4,000,000 coins; the sign on
+	// the roof, now up at the top bar, is still reached by a tap.
 	[Fact]
 	public void BuildingFloorsForCardsAndForCoins()
 	{
@@ -229,13 +251,14 @@ public class CompanyJobTests : SceneTest
 		Assert.Equal("90", Teksti("seteliText"));
 		// A floor's step is the camera's scroll step, more than a room's 2.03 height.
 		Assert.Equal(2.2433f, GameObject.Find("huone4").transform.position.y - GameObject.Find("huone1").transform.position.y, 3);
-		Assert.True(Host.Press("huone4") && Host.Press("huone1"));
-		Host.Release();
 		Napauta("upgradeTyopaikkaa", "Kerros_OstaCoins", "Y_nappi");
 		Assert.Equal("1,000,000", Teksti("sText"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Kerrokset"));
-		// The floor's exp took the player to level 4, which gives a shirt.
-		Napauta("Continue_nappi", "huone7");
+		// The floor's exp took the player to level 4, which gives a shirt. Scrolled up a floor.
+		Napauta("Continue_nappi");
+		Assert.True(Host.Press("huone4") && Host.Press("huone1"));
+		Host.Release();
+		Napauta("huone7");
 		Assert.NotNull(GameObject.Find("Huone_Lukittu_Buy"));
 	}
 
@@ -254,6 +277,24 @@ public class CompanyJobTests : SceneTest
 		Assert.Equal(0, PlayerPrefs.GetInt("OmatTyontekijat"));
 		Assert.Equal(1, tc.HaeHuoneenTila(1));
 		Assert.Null(GameObject.Find("OmaTyoObject0"));
+	}
+
+	// Firing Sam moves Liz down a number, with her task and earnings; the cards are named by
+	// their places again, so the next fire takes the right card.
+	[Fact]
+	public void FiringMovesTheNextWorkerDownWithHerTaskAndEarnings()
+	{
+		Aloita(level: 1, muut: new object[] { "OmatTyontekijat", 2, "Nimi1", "Liz", "Vaatekoodi1", Vaatteet, "Palkattu1", 2,
+			"TyontekijaLevel1", 1, "KerratLepoon1", 1, "Huonetila2", 4, "Toissa1", 1, "TehtavaNro1", 1, "TyoAikaJaljella1", 600, "TopWorker1", 900 });
+		Napauta("NuoliVasen", "TyoIkkunaNappi", "Tyo_Omat", "OmaTyoObject0", "Tarkastelu_Fire", "Y_nappi");
+		Napauta("Tyo_Hire", "TyontekijaObject0", "Y_nappi", "Continue_nappi", "Continue_nappi", "Huone_Exit", "TyoIkkunaNappi", "Tyo_Omat");
+		Assert.Equal("Liz", Teksti("Nimi", "OmaTyoObject0"));
+		Assert.Equal("Anna", Teksti("Nimi", "OmaTyoObject1"));
+		Uudestaan();
+		Assert.Equal("Fix a fence", tc.HaeHuoneenTehtavaNimi(2));
+		Napauta("NuoliVasen", "TopWorker_Avaa");
+		Assert.Equal("Liz", Teksti("TopWorkerNimi1"));
+		Assert.Equal("900", Teksti("TopWorkerRaha1"));
 	}
 
 	// J25: Study costs 500 coins and gives 50 exp, all of it (below level 5's 136, so no level up).

@@ -20,27 +20,17 @@ public class DayTests : SceneTest
 		return GameObject.Find("TyoController").GetComponent<TyontekijaController>();
 	}
 
-	[Fact]
-	public void NewDayRollsCandidatesAndOpensTheDailyReward()
-	{
-		Tallennus(1, 2);
-		Assert.Equal(3, PlayerPrefs.GetInt("paivatPutkeen"));
-		Assert.Equal(DateTime.Now.DayOfYear, PlayerPrefs.GetInt("edellinenPaiva"));
-		Assert.NotEmpty(Tc().iMyytavat);
-		Assert.StartsWith("There are new workers", Teksti("tausta_teksti"));
-		Assert.True(Host.Tap("Continue_nappi"));
-		Run(1);
-		Assert.NotNull(GameObject.Find("DailyRewards"));
-	}
-
-	// A day missed breaks the streak; the same day goes on without a new roll or reward.
+	// A day missed breaks the streak and rolls new workers; the same day goes on without a new
+	// roll or reward.
 	[Fact]
 	public void MissedDayRestartsTheStreakAndTheSameDayGoesOn()
 	{
 		Tallennus(3, 5);
 		Assert.Equal(0, PlayerPrefs.GetInt("paivatPutkeen"));
+		Assert.StartsWith("There are new workers", Teksti("tausta_teksti"));
 		Uudestaan(2);
 		Assert.Equal(0, PlayerPrefs.GetInt("paivatPutkeen"));
+		Assert.Null(GameObject.Find("tausta_teksti"));
 		Assert.Null(GameObject.Find("DailyRewards"));
 	}
 

@@ -90,6 +90,24 @@ public class HomeJobTests : SceneTest
 		Assert.Equal("1", Teksti("seteliText"));
 	}
 
+	// The balloon's coin drop: a tap aims at a coin on the screen, whichever lies first in the
+	// scene, and each takes one tap.
+	[Fact]
+	public void TheBalloonsCoinsArePickedUpOneTapEach()
+	{
+		// With this seed the first balloon drops seven coins, three of them on the screen.
+		Host.Seed(3);
+		Aloita(5, 0);
+		Assert.Equal("", Pallo());
+		Run(1.5f);
+		for (int i = 0, kolikot = 0; i < 3; i++)
+		{
+			Napauta(1.5f, "HeittoKolikko(Clone)");
+			Assert.True(Luku("sText") > kolikot);
+			kolikot = Luku("sText");
+		}
+	}
+
 	[Fact]
 	public void CoinCannonFiresWhileHeldUntilItsTimerRunsOut()
 	{
@@ -217,6 +235,17 @@ public class HomeJobTests : SceneTest
 		Assert.Equal("300", Teksti("Cost", "KauppaObject_CPM0"));
 		Assert.Equal("Max multiplier x4", Teksti("Description", "KauppaObject_CPM0"));
 		Assert.Equal(1, PlayerPrefs.GetInt("KauppaCPM0"));
+	}
+
+	// J47: the max multiplier bought at level 6 (x8) is the same after a restart.
+	[Fact]
+	public void TheMultiplierBoughtIsTheSameAfterARestart()
+	{
+		Aloita(22, 30000, "KauppaCPM0", 5);
+		Napauta("ShopNappi", "KauppaObject_CPM0", "Y_nappi");
+		Assert.Equal(8, GameObject.Find("PeliController").GetComponent<PeliController>().maxKolikkoKerroin);
+		Uudestaan();
+		Assert.Equal(8, GameObject.Find("PeliController").GetComponent<PeliController>().maxKolikkoKerroin);
 	}
 
 	[Fact]

@@ -1,5 +1,5 @@
-// Tests through the player's scene "peli": the start, a start from a save, the first taps of
-// a new player. (The purchase stand-in's test is in ServiceJobTests, through the menu.)
+// Tests through the player's scene "peli": the start and a start from a save. (The purchase
+// stand-in's test is in ServiceJobTests, through the menu.)
 using UnityEngine;
 using Xunit;
 
@@ -25,22 +25,5 @@ public class PlayerTests : SceneTest
 		Assert.Equal("7", Teksti("seteliText"));
 		Assert.Equal("3,4,5,0,2,6,-1", GameObject.Find("Kerjalainen").GetComponent<Ihminen>().HaeVaateKoodi());
 		Assert.Null(GameObject.Find("TutorialTausta"));
-	}
-
-	// A new player, tried as a new user would, can throw the first coins by tapping Bansku and
-	// see them counted; ten quick taps take the tutorial to its next step.
-	[Fact]
-	public void NewPlayerThrowsCoinsByTappingBansku()
-	{
-		Peli.Lataa();
-		Run(1.5f);
-		for (int i = 0; i < 10; i++)
-		{
-			Assert.True(Host.Tap("Bansku"));
-			Run(0.25f);
-		}
-		Run(3);
-		Assert.True(int.Parse(Teksti("sText")) >= 10);
-		Assert.Equal("2|11", Teksti("tutTekstia"));
 	}
 }

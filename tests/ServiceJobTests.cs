@@ -2,6 +2,7 @@
 // player's scene and its taps: clothes, scenery, breakfast, tasks, daily rewards, Virtual Cards,
 // ads, settings, help, info, stats, game services, level progress, save and load.
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -59,6 +60,20 @@ public class ServiceJobTests : SceneTest
 		Napauta("wearnappi", "Lopeta_Vaatevaihto");
 		Assert.Equal("57,17,29,0,0,5,1", Vaatteet());
 		Assert.Equal(0, Camera.main.transform.position.x);
+		Assert.NotNull(GameObject.Find("MenuNappi"));
+	}
+
+	// A swipe out of the wardrobe goes home and ends it, as its back button does.
+	[Fact]
+	public void ASwipeOutOfTheWardrobeEndsIt()
+	{
+		Aloita();
+		Napauta("MenuNappi", "Aloita_Vaatevaihto");
+		Assert.True(Host.Press("VaateMalli") && Host.Press("Vaate+"));
+		Host.Release();
+		Run(1);
+		Assert.Equal(0, Camera.main.transform.position.x);
+		Assert.NotNull(GameObject.Find("NuoliVasen"));
 		Assert.NotNull(GameObject.Find("MenuNappi"));
 	}
 
@@ -139,7 +154,7 @@ public class ServiceJobTests : SceneTest
 	[InlineData(2, "you received [\\d,]+ coins!$")]
 	[InlineData(3, "you received [12] Virtual Cards!$")]
 	[InlineData(4, "you received [\\d,]+ coins\nand 1 Virtual Cards!$")]
-	[InlineData(5, "you received ")]
+	[InlineData(5, "you received ((7,500|10,000|15,000|25,000) coins|[3578] Virtual Cards|(5,000|7,500|10,000) coins\nand [123] Virtual Cards)!$")]
 	public void DailyRewardGivesEachDaysPrize(int paiva, string palkinto)
 	{
 		DateTime edellinen = DateTime.Now.AddDays(paiva == 0 ? -2 : -1);
@@ -202,15 +217,19 @@ public class ServiceJobTests : SceneTest
 		Assert.Equal("30", Teksti("seteliText"));
 	}
 
+	// The menu shows that a video is there, and shows it again after one is watched.
 	[Fact]
 	public void VideoAdGivesAFreeVirtualCard()
 	{
 		Aloita();
-		Napauta("MenuNappi", "Menu_VirtualCards", "VCFree", "Y_nappi");
+		Napauta("MenuNappi");
+		Assert.Equal("rnd3", Kuva("Menu_OnkoVideoita0"));
+		Napauta("Menu_VirtualCards", "VCFree", "Y_nappi");
 		Run(3);
 		Assert.Equal("Thanks for watching,\nYou earned a free virtual card!", Teksti("tausta_teksti"));
 		Assert.Equal("31", Teksti("seteliText"));
 		Assert.Equal(1, PlayerPrefs.GetInt("TunninKatsotutVideot"));
+		Assert.Equal("rnd3", Kuva("Menu_OnkoVideoita2"));
 	}
 
 	// Five videos watched in the last hour of today: no more this hour.
@@ -218,7 +237,9 @@ public class ServiceJobTests : SceneTest
 	public void NoMoreThanFiveVideoAdsAnHour()
 	{
 		Aloita("TunninKatsotutVideot", 5, "ViimeTunti", 23, "ViimePaiva", DateTime.Now.DayOfYear);
-		Napauta("MenuNappi", "Menu_VirtualCards", "VCFree");
+		Napauta("MenuNappi");
+		Assert.Null(Kuva("Menu_OnkoVideoita0"));
+		Napauta("Menu_VirtualCards", "VCFree");
 		Assert.Equal("There's no video ad\navailable at this time :(", Teksti("tausta_teksti"));
 		Assert.DoesNotContain("Video ad: playing", Host.Log);
 	}
@@ -338,11 +359,21 @@ public class ServiceJobTests : SceneTest
 		Assert.Equal("Sam", Teksti("Nimi"));
 	}
 
+	// Through the player's command, as a user presses the GUI button.
 	[Fact]
 	public void SignInButtonReachesTheServiceAndItsAnswerComesBack()
 	{
-		Aloita();
-		Host.ClickButton("Click");
+		TextWriter ulos = Console.Out;
+		Console.SetIn(new StringReader("click Click\nquit\n"));
+		Console.SetOut(TextWriter.Null);
+		try
+		{
+			Program.Main(new[] { "--prefs", prefsPath });
+		}
+		finally
+		{
+			Console.SetOut(ulos);
+		}
 		Assert.Single(Host.Log.FindAll(l => l == "Game services: no service to sign in to"));
 		Assert.Single(Host.Log.FindAll(l => l == "Player Disconected Event received"));
 	}

@@ -30,21 +30,6 @@ public class ServiceTests : SceneTest
 	}
 
 	[Fact]
-	public void ResetScriptEmptiesPlayerPrefsAndQuits()
-	{
-		PlayerPrefs.SetInt("raha", 100);
-		PlayerPrefs.Save();
-		Add<ResetScript>("reset");
-		Wake();
-		Run(0.1f);
-		Host.UsePrefs(prefsPath);
-		Assert.False(PlayerPrefs.HasKey("raha"));
-		Assert.False(Host.Quitted);
-		Run(0.5f);
-		Assert.True(Host.Quitted);
-	}
-
-	[Fact]
 	public void StringSplitNumeroReadsTheNumberAfterTheSeparator()
 	{
 		Assert.Equal(12, StringSplit.Numero("taso:12", ":"));

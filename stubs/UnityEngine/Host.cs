@@ -66,12 +66,6 @@ namespace UnityEngine
 			EndLoad();
 		}
 
-		// The app goes to the background (true) or comes back (false).
-		public static void Pause(bool pause)
-		{
-			Engine.Broadcast("OnApplicationPause", new object[] { pause });
-		}
-
 		// Takes a root object and its children out of the scene: a template for Instantiate.
 		public static T Prefab<T>(T go) where T : GameObject
 		{
@@ -95,14 +89,24 @@ namespace UnityEngine
 		}
 
 		// Puts the pointer down on the named active object; false when there is none or it is off
-		// the screen. While the
-		// pointer is already down, it is dragged there instead, over a third of a second.
+		// the screen. Of several objects of that name it aims at one that the press reaches, if
+		// any. While the pointer is already down, it is dragged there instead, over a third of a
+		// second.
 		public static bool Press(string name)
 		{
-			GameObject go = GameObject.Find(name);
-			if (go == null || Camera.main == null) return false;
-			Vector3 to = Camera.main.WorldToScreenPoint(go.transform.position);
-			if (to.x < 0 || to.x > Screen.width || to.y < 0 || to.y > Screen.height) return false;
+			if (Camera.main == null) return false;
+			Vector3? target = null;
+			foreach (GameObject go in Engine.all)
+			{
+				if (go.name != name || !go.InScene || !go.activeInHierarchy) continue;
+				Vector3 p = Camera.main.WorldToScreenPoint(go.transform.position);
+				if (p.x < 0 || p.x > Screen.width || p.y < 0 || p.y > Screen.height) continue;
+				bool reached = Input.HitTest(p) == go;
+				if (target == null || reached) target = p;
+				if (reached) break;
+			}
+			if (target == null) return false;
+			Vector3 to = target.Value;
 			if (Input.Held)
 			{
 				Vector3 from = Input.mousePosition;
