@@ -58,16 +58,24 @@ public class CompanyJobTests : SceneTest
 		Assert.Equal(40, KameraX());
 	}
 
-	// A swipe turns no view while a room is open, and turns it again once the room is left.
+	// A swipe turns no view while a room, a worker's card or the new-floor view is open, and turns
+	// it again once they are left.
 	[Fact]
-	public void ASwipeWaitsUntilTheRoomIsLeft()
+	public void ASwipeWaitsUntilTheViewsAreLeft()
 	{
-		Aloita(level: 1);
+		Aloita(level: 1, muut: new object[] { "Kerrokset", 1 });
 		Napauta("NuoliVasen", "huone1");
 		Pyyhkaise("Odottaa_Levelteksti", "Odottaa_Valokuva");
 		Assert.Equal(-40, KameraX());
 		Assert.Equal("Sam", Teksti("Odottaa_Nimi"));
-		Napauta("Huone_Exit");
+		Napauta("Odottaa_Valokuva");
+		Pyyhkaise("huone3", "huone1");
+		Assert.Equal(-40, KameraX());
+		Assert.Equal("Sam", Teksti("Nimi", "Tarkastelu"));
+		Napauta("Tarkastelu_Back", "Huone_Exit", "upgradeTyopaikkaa");
+		Pyyhkaise("huone6", "huone4");
+		Assert.Equal(-40, KameraX());
+		Napauta("Kerros_Exit");
 		Pyyhkaise("huone3", "huone1");
 		Assert.Equal(0, KameraX());
 	}
