@@ -33,14 +33,6 @@ public class CompanyJobTests : SceneTest
 		return Camera.main.transform.position.x;
 	}
 
-	// Drags from one object to another and lets go.
-	static void Pyyhkaise(string mista, string mihin)
-	{
-		Assert.True(Host.Press(mista) && Host.Press(mihin));
-		Host.Release();
-		Run(1);
-	}
-
 	// J13
 	[Fact]
 	public void ArrowsAndMenuButtonsMoveBetweenTheViews()
@@ -264,8 +256,7 @@ public class CompanyJobTests : SceneTest
 		Assert.Equal(2, PlayerPrefs.GetInt("Kerrokset"));
 		// The floor's exp took the player to level 4, which gives a shirt. Scrolled up a floor.
 		Napauta("Continue_nappi");
-		Assert.True(Host.Press("huone4") && Host.Press("huone1"));
-		Host.Release();
+		Pyyhkaise("huone4", "huone1");
 		Napauta("huone7");
 		Assert.NotNull(GameObject.Find("Huone_Lukittu_Buy"));
 	}

@@ -78,10 +78,7 @@ public class DayTests : SceneTest
 		Transform kamera = GameObject.Find("Main Camera").transform;
 		Assert.Equal(0, kamera.position.x);
 		// From the beggar to the breakfast board: a swipe to the right, back to the work view.
-		Assert.True(Host.Press("Kerjalainen"));
-		Assert.True(Host.Press("ruokalista"));
-		Host.Release();
-		Run(2);
+		Pyyhkaise("Kerjalainen", "ruokalista");
 		Assert.Equal(-40, kamera.position.x);
 	}
 }

@@ -87,6 +87,14 @@ public abstract class SceneTest : IDisposable
 		}
 	}
 
+	// Drags from one object to another and lets go; time runs a second.
+	protected static void Pyyhkaise(string mista, string mihin)
+	{
+		Assert.True(Host.Press(mista) && Host.Press(mihin));
+		Host.Release();
+		Run(1);
+	}
+
 	// The text of the TextMesh on the object named nimi, found in the object isa if one is given.
 	protected static string Teksti(string nimi, string isa = null)
 	{

@@ -69,9 +69,7 @@ public class ServiceJobTests : SceneTest
 	{
 		Aloita();
 		Napauta("MenuNappi", "Aloita_Vaatevaihto");
-		Assert.True(Host.Press("VaateMalli") && Host.Press("Vaate+"));
-		Host.Release();
-		Run(1);
+		Pyyhkaise("VaateMalli", "Vaate+");
 		Assert.Equal(0, Camera.main.transform.position.x);
 		Assert.NotNull(GameObject.Find("NuoliVasen"));
 		Assert.NotNull(GameObject.Find("MenuNappi"));
