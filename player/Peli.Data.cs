@@ -8,7 +8,7 @@ public static partial class Peli
 	{
 		// Shop items: price grows by a factor a level, each level unlocks a few player levels later.
 		pc.cpmUpgrades = new[] {
-			Tavara("Multiplier", 100, 3, 2, 4, "Max multiplier x{0}", Sarja(8, 3, 1)),
+			Tavara("Multiplier", 100, 3, 2, 4, "Max multiplier x{0}", Sarja(6, 3, 1)),
 			Tavara("Recycling", 20, 2.5f, 1, 3, "+{0} coins|min", Sarja(10, 2, 2)),
 			Tavara("Begging sign", 150, 2.5f, 3, 3, "+{0} coins|min", Sarja(10, 10, 10)),
 			Tavara("Harmonica", 600, 2.5f, 5, 3, "+{0} coins|min", Sarja(10, 30, 30)),

@@ -214,6 +214,13 @@ public partial class PeliController : MonoBehaviour
 		}
 	}
 	
+	public virtual void VarmistaNapit(){												//Varmistetaan napit kaupan avauksen jälkeen
+		if(kauppaObject.activeInHierarchy){
+			subGUI1.SetActive(false);						//Normaali GUI pysyy piilossa
+			cc2.paalla = false;									//Ei saa syttäää kameran kiertoa
+		}
+	}
+	
 	public virtual void AvaaKirjastoObjektit(bool avaa){
 		if(kirjastoObject.activeInHierarchy != avaa){
 			kirjastoObject.SetActive(avaa);

@@ -202,8 +202,8 @@ public class HomeJobTests : SceneTest
 		Assert.Null(GameObject.Find("Kauppa"));
 	}
 
-	// From the menu the shop opens, and Invoke("VarmistaNapit"), which nothing defines, logs the
-	// one error Unity logs.
+	// From the menu the shop opens, and once the menu has closed the normal GUI stays hidden and the
+	// swipe off, also when a slow frame closes the menu after the shop has opened.
 	[Fact]
 	public void ShopOpensClosesSwitchesTabsAndOpensFromTheMenu()
 	{
@@ -218,11 +218,14 @@ public class HomeJobTests : SceneTest
 		Napauta("ShopNappi");
 		Assert.Null(GameObject.Find("Kauppa"));
 		Napauta("MenuNappi");
+		Host.frameTime = 0.12f;
 		Assert.True(Host.Tap("AvaaKauppaMenusta"));
 		Host.Run(1);
 		Assert.NotNull(GameObject.Find("CPMNakyma"));
 		Assert.Null(GameObject.Find("ScrollMenu"));
-		Assert.Equal(new[] { "Error: Trying to Invoke method: PeliController.VarmistaNapit couldn't be called." }, Host.Log.FindAll(l => l.StartsWith("Error: ")));
+		Assert.Null(GameObject.Find("SubGUI1"));
+		Assert.False(Camera.main.GetComponent<SwipeControl>().paalla);
+		NoErrors();
 	}
 
 	[Fact]
@@ -237,15 +240,15 @@ public class HomeJobTests : SceneTest
 		Assert.Equal(1, PlayerPrefs.GetInt("KauppaCPM0"));
 	}
 
-	// J47: the max multiplier bought at level 6 (x8) is the same after a restart.
+	// J47: the max multiplier bought at level 5 (x7) is the same after a restart.
 	[Fact]
 	public void TheMultiplierBoughtIsTheSameAfterARestart()
 	{
-		Aloita(22, 30000, "KauppaCPM0", 5);
+		Aloita(22, 30000, "KauppaCPM0", 4);
 		Napauta("ShopNappi", "KauppaObject_CPM0", "Y_nappi");
-		Assert.Equal(8, GameObject.Find("PeliController").GetComponent<PeliController>().maxKolikkoKerroin);
+		Assert.Equal(7, GameObject.Find("PeliController").GetComponent<PeliController>().maxKolikkoKerroin);
 		Uudestaan();
-		Assert.Equal(8, GameObject.Find("PeliController").GetComponent<PeliController>().maxKolikkoKerroin);
+		Assert.Equal(7, GameObject.Find("PeliController").GetComponent<PeliController>().maxKolikkoKerroin);
 	}
 
 	[Fact]

@@ -16,6 +16,7 @@ public abstract class SceneTest : IDisposable
 	{
 		Host.UsePrefs(prefsPath);
 		Host.Seed(1);
+		Host.frameTime = 1f / 30f;
 		Host.Log.Clear();
 		Host.BeginLoad("Test");
 	}
