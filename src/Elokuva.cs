@@ -213,8 +213,8 @@ public class Elokuva : MonoBehaviour
 		GameObject.Find("ElokuvaIlmalaiva").SendMessage("Kaynnista");
 		yield return new WaitForSeconds(6.0f);	
 		
-		// malli2 is only assigned in the "peli" level; outside it this call has no model to speak.
-		StartCoroutine(malli2.Puhu("I feel\nsick!", 4.0f));
+		// malli2 is only assigned in the "peli" level; outside it there is no model to speak.
+		if(!testi) StartCoroutine(malli2.Puhu("I feel\nsick!", 4.0f));
 
 		yield return new WaitForSeconds(6.0f);	
 

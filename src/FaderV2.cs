@@ -50,10 +50,12 @@ public class FaderV2 : MonoBehaviour {
 	}
 	
 	public IEnumerator Fade() {
-		// Stopping by name only hits coroutines started with a string, so StartCoroutine(Fade())
-		// runs cannot be stopped this way.
+		// Stopping by name only hits coroutines started with a string. A run started otherwise
+		// (StartCoroutine(Fade()), SendMessage) ends at its next step once a later call has
+		// counted i up.
 		StopCoroutine("FadeIn");
 		StopCoroutine("FadeInOut");
+		int oma = ++i;
 		
 		if (rendPaallePois) MuutaRend(1);
 		
@@ -62,6 +64,7 @@ public class FaderV2 : MonoBehaviour {
 		while (aVari() > 0) {
 			aVariMuutos(-0.03f * nopeus);  //default 0.03
 			yield return new WaitForSeconds (0.02f);  //default 0.02
+			if (oma != i) yield break;
 		}
 		
 		if (rendPaallePois) MuutaRend(0);
@@ -75,6 +78,7 @@ public class FaderV2 : MonoBehaviour {
 	public IEnumerator FadeIn(float loppuArvo) {
 		StopCoroutine("Fade");
 		StopCoroutine("FadeInOut");
+		int oma = ++i;
 		
 		if (rendPaallePois) MuutaRend(1);
 		
@@ -82,9 +86,10 @@ public class FaderV2 : MonoBehaviour {
 		while (aVari() < loppuArvo) {
 			aVariMuutos(0.03f * nopeus);  //default 0.03
 			yield return new WaitForSeconds (0.02f);  //default 0.02
+			if (oma != i) yield break;
 		}
 		
-		if (rendPaallePois) MuutaRend(0);
+		if (rendPaallePois) MuutaRend(1);
 		
 		if (tuhoaLopussa) Destroy(gameObject);
 		else if (palautaLopussa) aVari(palautettavaArvo);

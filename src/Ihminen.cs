@@ -176,6 +176,8 @@ public class Ihminen : MonoBehaviour
 		// Leg frames advance every animNopeus seconds; MuutaSpriteNopeus later cancels and
 		// replaces this schedule.
 		InvokeRepeating("VaihdaObjekti", animNopeus, animNopeus);
+		// OnEnable has already scheduled the blinking; this replaces it so only one schedule runs.
+		CancelInvoke("SilmanRapaytys");
 		InvokeRepeating("SilmanRapaytys", 5, 5);
 		
 		kuplaObj.SetActive(false);
@@ -497,7 +499,8 @@ public class Ihminen : MonoBehaviour
 		// and the eyes are forced visible in case a blink coroutine was cut off mid-blink.
 		CancelInvoke("SilmanRapaytys");
 		InvokeRepeating("SilmanRapaytys", 5, 5);
-		sSilmat.enabled = true;
+		// Awake returns before finding the eyes when the object is destroyed outside "peli".
+		if(sSilmat != null) sSilmat.enabled = true;
 	}
 	
 	public virtual void OnDisable()																//Yrittää estää ikävän bugin eli sielunsilmäsiä

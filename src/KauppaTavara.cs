@@ -13,7 +13,7 @@ public class KauppaTavara
     public UnityEngine.Sprite[] spritet = null;
 
     /// <summary>
-    /// Set once level reaches lvlTiedot.Length; nothing here clears it again.
+    /// Set once level reaches lvlTiedot.Length; AsetaLevel clears it again for a lower level.
     /// </summary>
     private bool maxLevel = false;
 
@@ -35,6 +35,8 @@ public class KauppaTavara
         level = uusiLevel;
         if (level == lvlTiedot.Length)
             maxLevel = true;
+        else
+            maxLevel = false;
     }
 
     public virtual string HaeTiedot()

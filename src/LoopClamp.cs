@@ -79,8 +79,8 @@ public class LoopClamp : MonoBehaviour
 		{ 
 			if(linearLiike)
 			{
-				// With kiihtyvyys set, the extra speed builds up each frame and only resets in
-				// MuutaSuunta when nollaaPerilla is on, so later passes start faster.
+				// With kiihtyvyys set, the extra speed builds up each frame of a forward leg and
+				// starts from zero again on the next one.
 				if(kiihtyvyys == 0) timer = Mathf.Clamp(timer+Time.deltaTime*nopeus, 0, 1); else { kiihtyvyysKerroin += kiihtyvyys*Time.deltaTime; timer = Mathf.Clamp(timer+Time.deltaTime*(nopeus+kiihtyvyysKerroin), 0, 1); }
 				// Leg 1 runs from kohta2 (timer 0) toward kohta1 (timer 1), and leg 2 runs the
 				// same Lerp backwards.
@@ -93,6 +93,7 @@ public class LoopClamp : MonoBehaviour
 				
 				if(timer >= 1) {
 					MuutaSuunta(2);
+					kiihtyvyysKerroin = 0;
 					// A Vector2 assigned to localScale sets z to 0, so z is put back to 1 once the
 					// forward leg ends.
 					if(kaytaKokoa || kokoZVarmistus) {
@@ -123,6 +124,8 @@ public class LoopClamp : MonoBehaviour
 				if(kaytaKokoa) myTransform.localScale = Vector2.Lerp(kokoKohta2, kokoKohta1, timer);
 				if(timer <= 0) MuutaSuunta(1);
 			} else {
+				// The eased return leaves timer at 0, so the next forward leg eases from the start.
+				timer = 0;
 				// This reads the world position but writes the local one, so the two agree only
 				// when the parent has no offset.
 				pos = myTransform.position;
@@ -130,11 +133,10 @@ public class LoopClamp : MonoBehaviour
 				// 0.016 ≈ 5%, so it never lands exactly and relies on the 0.1 margin below.
 				myTransform.localPosition = Vector3.Lerp(pos, kohta2, Time.deltaTime*3*nopeus);
 				if(xMuutosSuurempi) {
-					// The check only looks for falling below the target, so it ends only when
-					// kohta2 lies on the low side on that axis.
-					if(pos.x < vertailu2+0.1f) MuutaSuunta(1);
+					// The return ends within 0.1 of the target on that axis, from either side.
+					if(Mathf.Abs(pos.x - vertailu2) < 0.1f) MuutaSuunta(1);
 				} else {
-					if(pos.y < vertailu2+0.1f) MuutaSuunta(1);
+					if(Mathf.Abs(pos.y - vertailu2) < 0.1f) MuutaSuunta(1);
 				}
 			}
 		}
@@ -258,9 +260,9 @@ public class LoopClamp : MonoBehaviour
 		kohta2 = myTransform.localPosition + muutos2;
 		kokoKohta1 = myTransform.localScale + new Vector3(kokoMuutos1.x, kokoMuutos1.y);
 		kokoKohta2 = myTransform.localScale + new Vector3(kokoMuutos2.x, kokoMuutos2.y);
-		// Picks the axis that the non-linear return checks against, using muutos1 even though the
-		// return heads for kohta2.
-		if(muutos1.x <= muutos1.y) { vertailu1 = kohta1.y; vertailu2 = kohta2.y; xMuutosSuurempi = false; }
+		// Picks the axis of the larger move, whatever its sign, for the non-linear return to check
+		// against, using muutos1 even though the return heads for kohta2.
+		if(Mathf.Abs(muutos1.x) <= Mathf.Abs(muutos1.y)) { vertailu1 = kohta1.y; vertailu2 = kohta2.y; xMuutosSuurempi = false; }
 		else { vertailu1 = kohta1.x; vertailu2 = kohta2.x; xMuutosSuurempi = true; }
 	}
 	public virtual void Timer (float prosentti, string funktio)

@@ -137,8 +137,11 @@ public class MusicManager : MonoBehaviour
 	}
 	public virtual void AsetaSfxVolume (float uusiVolume)
 	{ 
-		// Only the coin throw source gets this volume.
 		kolikonHeitto.volume = uusiVolume;
+		// The other effect sources, the 3rd to the 15th, get it too; the two music sources keep
+		// theirs.
+		Component[] eri = GetComponents(typeof(AudioSource));
+		for(int i = 2; i < 15; i++) ((AudioSource)eri[i]).volume = uusiVolume;
 	}
 	
 	public virtual bool OnkoMutella ()

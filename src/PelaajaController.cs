@@ -224,8 +224,8 @@ public class PelaajaController : MonoBehaviour
 
 	public virtual void AloitaVaatevaihto()
 	{
-		// Both buttons start hidden when the shop opens; the "None" branch then shows wear, and
-		// the other branch leaves both hidden.
+		// Both buttons start hidden when the shop opens; the "None" branch then shows wear and
+		// hides the coin, and the other branch leaves both hidden.
 		MallinVaateetPelaajanVaatteiksi();
 		wearNappi.SetActive(false);
 		buyNappi.SetActive(false);
@@ -242,6 +242,7 @@ public class PelaajaController : MonoBehaviour
 				nimiTeksti.text = "None";
 			}
 			hintaTeksti.text = string.Empty;
+			kolikkoObj.SetActive(false);
 			WearNappiPaalle(true);
 		}
 		else

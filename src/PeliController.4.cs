@@ -38,9 +38,8 @@ public virtual IEnumerator  EndrKoulutus (   ){
 int hinta = tc.LaskeTyontekijanEndrHinta (  );
 var nimi = ((string)(tc.HaeHuoneenTyontekijanNimi (  )));
 AvaaIkkunaYN ( "Upgrade " + nimi + "\'s endurance\nfor " + MuotoileRaha ( hinta ) + " Virtual Cards?" );
-// YNVastaus is 0 while waiting, 1 for No and 2 for Yes, set by AsetaYNVastaus. Ikkuna resets it to
-// 0 only once the dialog is shown, which can be after several waits, so a loop started earlier can
-// read the previous answer.
+// YNVastaus is 0 while waiting, 1 for No and 2 for Yes, set by AsetaYNVastaus. AvaaIkkuna clears it
+// as soon as the question is asked, so an answer to an earlier dialog does not pass this wait.
 while ( ((int)(YNVastaus)) == ((int)(0)) ){
 yield return new WaitForSeconds ( ((float)(0)) );
 }
@@ -69,6 +68,9 @@ StartCoroutine ( HankiLisaaVC ( hinta ) );
 /// caller polls every frame.
 /// </summary>
 public virtual IEnumerator  AvaaIkkuna ( string teksti , string nappiTeksti , bool YN , Sprite iSprite ){
+if ( YN ){
+YNVastaus = 0;
+}
 while ( ikkunaAuki ){
 yield return new WaitForSeconds ( ((float)(0)) );
 }

@@ -185,7 +185,7 @@ public class PowerupControl : MonoBehaviour
 
 	yield return new WaitForSeconds(1.5f);
 	
-	pc.AloitaPowerup(seuraavaPowerup);
+	pc.AloitaPowerup(nro);
 
     }
 

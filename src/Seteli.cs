@@ -108,7 +108,7 @@ public class Seteli : MonoBehaviour
 				// Sorting order depends on y, so lower objects draw in front. For example, at y =
 				// -2 a coin gets -128 + 60 = -68. The offsets -127, -128 and -130 order banknotes,
 				// coins and sakki objects at the same height.
-				if(!seteli)sr.sortingOrder = (int)(-128 + ( myTransform.position.y * - 30 ));
+				if(!seteli && !sakki)sr.sortingOrder = (int)(-128 + ( myTransform.position.y * - 30 ));
 				else if(sakki)sr.sortingOrder = (int)(-130 + ( myTransform.position.y * - 30 ));
 				else sr.sortingOrder = (int)(-127 + ( myTransform.position.y * - 30 ));
 			}

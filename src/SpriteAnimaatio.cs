@@ -73,7 +73,8 @@ public class SpriteAnimaatio : MonoBehaviour {
 	
 	public void VaihdaAlkuperaiseen(){
 		rend.sprite = spritet[0];
-		animKaynnissa = false;
+		// The pause at the end of a loop keeps the animation running.
+		animKaynnissa = IsInvoking("VaihdaSprite");
 	}
 	
 	public void AsetaSprite(int nro){

@@ -38,7 +38,7 @@ public class SpriteAnimaatio2 : MonoBehaviour
 		
 		CancelInvoke( "VaihdaSprite" );
 		// Returns to the first frame one step after stopping; this also marks the animation as
-		// stopped.
+		// stopped, unless the next loop is already queued after the pause at its end.
 		Invoke( "VaihdaAlkuperaiseen", animNopeus );
 	}
 	
@@ -68,7 +68,7 @@ public class SpriteAnimaatio2 : MonoBehaviour
 	}
 	public void VaihdaAlkuperaiseen(){
 		rend.sprite = spritet[0];
-		animKaynnissa =false;
+		animKaynnissa = IsInvoking( "VaihdaSprite" );
 	}
 	
 	public void AsetaSprite( int nro ){

@@ -407,7 +407,7 @@ public class Tyontekija : MonoBehaviour {
 	
 	public void LisaaOmaExpSuoraan(int expMaara){
 		int counter=0;
-		// Level checks happen only every 6 points, so the last few points wait for a later check.
+		// Level checks happen every 6 points, and once more for the last few.
 		while(expMaara > 0){
 			exp++;
 			expMaara--;
@@ -417,6 +417,7 @@ public class Tyontekija : MonoBehaviour {
 				counter = 0;
 			}
 		}
+		if(counter > 0) TarkastaLevelUp();
 	}
 	
 	public void LaskeAnsaittuOmaExp(int aika){

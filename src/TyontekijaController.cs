@@ -221,6 +221,7 @@ public class TyontekijaController : MonoBehaviour {
 		yield return new WaitForSeconds(itt.LaskeAika());
 		if(itt.tyo.jatkettuKunKaveltyToihin){
 			PysaytetaanTyontekija(itt.tyo.nro);
+			toihinKavelevat --;
 			yield break;
 		}
 		if(nKavelevanIndeksi == 1){
@@ -241,6 +242,7 @@ public class TyontekijaController : MonoBehaviour {
 		yield return new WaitForSeconds(itt.LaskeAika());
 		if(itt.tyo.jatkettuKunKaveltyToihin){
 			PysaytetaanTyontekija(itt.tyo.nro);
+			toihinKavelevat --;
 			yield break;
 		}
 		itt.state = States.kavely;
@@ -250,6 +252,7 @@ public class TyontekijaController : MonoBehaviour {
 		yield return new WaitForSeconds(itt.LaskeAika());
 		if(itt.tyo.jatkettuKunKaveltyToihin){
 			PysaytetaanTyontekija(itt.tyo.nro);
+			toihinKavelevat --;
 			yield break;
 		}
 		// Waits for the doors to open. Ovet returns a longer delay the further the doors are from
@@ -257,6 +260,7 @@ public class TyontekijaController : MonoBehaviour {
 		yield return new WaitForSeconds(Ovet (1));
 		if(itt.tyo.jatkettuKunKaveltyToihin){
 			PysaytetaanTyontekija(itt.tyo.nro);
+			toihinKavelevat --;
 			yield break;
 		}
 		itt.state = States.kavely;
@@ -267,11 +271,13 @@ public class TyontekijaController : MonoBehaviour {
 		yield return new WaitForSeconds(itt.LaskeAika()/2);
 		if(itt.tyo.jatkettuKunKaveltyToihin){
 			PysaytetaanTyontekija(itt.tyo.nro);
+			toihinKavelevat --;
 			yield break;
 		}
 		yield return new WaitForSeconds(itt.LaskeAika()/2);
 		if(itt.tyo.jatkettuKunKaveltyToihin){
 			PysaytetaanTyontekija(itt.tyo.nro);
+			toihinKavelevat --;
 			yield break;
 		}
 		itt.state = States.kavely;
@@ -282,10 +288,11 @@ public class TyontekijaController : MonoBehaviour {
 		yield return new WaitForSeconds(itt.LaskeAika());
 		if(itt.tyo.jatkettuKunKaveltyToihin){
 			PysaytetaanTyontekija(itt.tyo.nro);
+			toihinKavelevat --;
 			yield break;
 		}
 		AsetaHuoneeseen(huoneNro, itt.tyo.nro, false);
-		// The slot is released only after a full walk. A walk cut short leaves the count raised.
+		// The slot is released at the end of the walk, or where a resume cuts it short.
 		toihinKavelevat --;
 	}
 

@@ -156,6 +156,8 @@ public class HomeJobTests : SceneTest
 			Run(0.5f);
 			if (kerataan) Host.Tap("HeittoKolikko(Clone)");
 		}
+		// The coins picked up may have raised the level, whose dialog is closed first.
+		SuljeIkkunat();
 		Napauta("NuoliVasen");
 		Assert.Equal("7|11", Teksti("tutTekstia"));
 	}

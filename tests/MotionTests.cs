@@ -11,14 +11,24 @@ public class MotionTests : SceneTest
 		SpriteRenderer rend = Add<SpriteRenderer>("kuva");
 		FaderV2 fader = rend.gameObject.AddComponent<FaderV2>();
 		fader.alussa = AlkuAnimaatiot.fade;
+		fader.rendPaallePois = true;
 		Wake();
 		Run(0.5f);
 		Assert.InRange(rend.color.a, 0.1f, 0.9f);
 		Run(1);
 		Assert.True(rend.color.a <= 0);
+		Assert.False(rend.enabled);
 		fader.FadeIn();
 		Run(1.5f);
 		Assert.True(rend.color.a >= 1);
+		Assert.True(rend.enabled);
+		// A fade sent while a fade-in runs, as a speech bubble's, takes over and ends.
+		fader.aVari(0);
+		rend.SendMessage("FadeIn", 1f);
+		Run(0.3f);
+		rend.SendMessage("Fade");
+		Run(1.5f);
+		Assert.True(rend.color.a <= 0);
 	}
 
 	[Fact]
@@ -40,6 +50,53 @@ public class MotionTests : SceneTest
 		loop.Takaisin();
 		Run(1.5f);
 		Assert.Equal(1, t.position.x, 3);
+	}
+
+	// An endless loop eases out to its end and back, along a negative axis too, and eases again on
+	// the next pass.
+	[Fact]
+	public void LoopClampEasedLoopGoesBackAndEasesEveryPass()
+	{
+		Transform t = new GameObject("heiluri").transform;
+		LoopClamp loop = t.gameObject.AddComponent<LoopClamp>();
+		loop.linearLiike = false;
+		loop.muutos1 = new Vector3(0, -2, 0);
+		Wake();
+		Run(1.2f);
+		Assert.InRange(t.position.y, -1.9f, -0.1f);
+		for (int i = 0; i < 60 && t.position.y < -0.1f; i++) Host.Step();
+		Assert.True(t.position.y >= -0.1f);
+		Host.Step();
+		Host.Step();
+		Assert.InRange(t.position.y, -1.5f, -0.1f);
+	}
+
+	// Started again during the pause at the end of a loop, an animation keeps the pace of one left
+	// alone.
+	[Fact]
+	public void SpriteAnimaatioStartedAgainKeepsItsPace()
+	{
+		Sprite[] frames = { new Sprite { name = "a" }, new Sprite { name = "b" }, new Sprite { name = "c" } };
+		SpriteRenderer[] r = new SpriteRenderer[4];
+		for (int i = 0; i < 4; i++) r[i] = Add<SpriteRenderer>("anim" + i);
+		SpriteAnimaatio[] a = { r[0].gameObject.AddComponent<SpriteAnimaatio>(), r[1].gameObject.AddComponent<SpriteAnimaatio>() };
+		SpriteAnimaatio2[] b = { r[2].gameObject.AddComponent<SpriteAnimaatio2>(), r[3].gameObject.AddComponent<SpriteAnimaatio2>() };
+		for (int i = 0; i < 2; i++)
+		{
+			a[i].spritet = b[i].spritet = frames;
+			a[i].delayPaadyssa = b[i].delayPaadyssa = 1;
+		}
+		Wake();
+		Run(0.5f);
+		a[1].Kaynnista();
+		b[1].Kaynnista();
+		for (int i = 0; i < 90; i++)
+		{
+			Host.Step();
+			Assert.Equal(r[0].sprite, r[1].sprite);
+			Assert.Equal(r[2].sprite, r[3].sprite);
+		}
+		NoErrors();
 	}
 
 	[Fact]

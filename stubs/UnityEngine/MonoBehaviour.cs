@@ -67,6 +67,11 @@ namespace UnityEngine
 			Engine.invokes.Add(new Engine.Invocation { owner = this, methodName = methodName, due = Time.time + time, rate = repeatRate });
 		}
 
+		public bool IsInvoking(string methodName)
+		{
+			return Engine.invokes.Exists(i => i.owner == this && i.methodName == methodName);
+		}
+
 		public void CancelInvoke(string methodName)
 		{
 			Engine.invokes.RemoveAll(i => i.owner == this && i.methodName == methodName);
