@@ -32,12 +32,12 @@ public class HomeJobTests : SceneTest
 		return int.Parse(Teksti(nimi), NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
 	}
 
-	// Waits for the powerup balloon to float onto the screen, pops it and gives the name it shows
-	// ("" for the coin and card drops).
-	static string Pallo()
+	// Waits for the powerup balloon to float onto the screen, or left of x, looking every step
+	// seconds; pops it and gives the name it shows ("" for the coin and card drops).
+	static string Pallo(float x = 3, float askel = 1)
 	{
 		Transform p = GameObject.Find("powerup").transform;
-		for (int i = 0; i < 400 && !(p.position.x < 3 && p.position.y < 3); i++) Run(1);
+		for (int i = 0; i < 400 / askel && !(p.position.x < x && p.position.y < 3); i++) Run(askel);
 		Napauta("powerup");
 		GameObject t = GameObject.Find("SpawnTeksti2(Clone)");
 		return t == null ? "" : t.GetComponent<TextMesh>().text;
@@ -130,6 +130,31 @@ public class HomeJobTests : SceneTest
 		Host.Release();
 		Run(3);
 		Assert.InRange(Luku("sText"), kolikot + 1, kolikot + 2);
+	}
+
+	// On a wide screen the balloon is popped at its left edge: it floats off and the next one is
+	// drawn before the powerup starts, and still the one popped is what starts.
+	[Fact]
+	public void ABalloonPoppedAtTheLeftEdgeStartsItsOwnPowerup()
+	{
+		Host.Seed(10);
+		Screen.width = 1500;
+		try
+		{
+			Aloita(5, 0);
+			Assert.Equal("Coin Cannon", Pallo(-4.6f, 0.1f));
+			Run(2);
+			int kolikot = Luku("sText");
+			Assert.True(Host.Press("Bansku"));
+			Run(3);
+			Host.Release();
+			Run(3);
+			Assert.True(Luku("sText") >= kolikot + 15);
+		}
+		finally
+		{
+			Screen.width = 640;
+		}
 	}
 
 	// A new player's tutorial up to step 7 (found Change Inc.), with the rush hour's coins and

@@ -121,7 +121,8 @@ public class ServiceJobTests : SceneTest
 	}
 
 	// Seed 2 offers the deposit task first (the pong task is out after three games a day); five
-	// cards changed to coins fill it. The next offer, another task, is declined.
+	// cards changed to coins fill it. The next offer, another task, is declined; a dialog asked
+	// meanwhile is held back until then.
 	[Fact]
 	public void RandomTaskIsAcceptedCountedAndPaidOrDeclined()
 	{
@@ -139,7 +140,17 @@ public class ServiceJobTests : SceneTest
 		OdotaNakyviin("Taskvalo", 840);
 		Napauta("Taskvalo");
 		Assert.DoesNotContain("great deal", Teksti("TaskTeksti"));
+		// An exchange asked while the offer is up waits for its own answer, not the Yes given
+		// before.
+		string kortit = Teksti("seteliText");
+		PeliController pc = GameObject.Find("PeliController").GetComponent<PeliController>();
+		pc.StartCoroutine(pc.Vaihtoraha(2));
+		Run(1);
+		Assert.Equal(kortit, Teksti("seteliText"));
 		Napauta("TaskEi");
+		Assert.StartsWith("Change ", Teksti("tausta_teksti"));
+		Napauta("N_nappi");
+		Assert.Equal(kortit, Teksti("seteliText"));
 		Assert.Null(GameObject.Find("Taskvalo"));
 		Assert.Null(GameObject.Find("TaskMittari"));
 	}
