@@ -357,6 +357,7 @@ public class TyontekijaController : MonoBehaviour {
 		yield return new WaitForSeconds(Ovet(2));
 		if(itt.tyo.jatkettuKunKaveltyToihin){
 			PysaytetaanTyontekija(itt.tyo.nro);
+			poisKavelevat --;
 			yield break;
 		}
 		itt.state = States.kavely;
@@ -366,11 +367,13 @@ public class TyontekijaController : MonoBehaviour {
 		yield return new WaitForSeconds(itt.LaskeAika()*0.1f);
 		if(itt.tyo.jatkettuKunKaveltyToihin){
 			PysaytetaanTyontekija(itt.tyo.nro);
+			poisKavelevat --;
 			yield break;
 		}
 		yield return new WaitForSeconds(itt.LaskeAika()*0.9f);
 		if(itt.tyo.jatkettuKunKaveltyToihin){
 			PysaytetaanTyontekija(itt.tyo.nro);
+			poisKavelevat --;
 			yield break;
 		}
 		itt.state = States.kavely;
@@ -380,6 +383,7 @@ public class TyontekijaController : MonoBehaviour {
 		yield return new WaitForSeconds(itt.LaskeAika());
 		if(itt.tyo.jatkettuKunKaveltyToihin){
 			PysaytetaanTyontekija(itt.tyo.nro);
+			poisKavelevat --;
 			yield break;
 		}
 		itt.state = States.kavely;
@@ -389,6 +393,7 @@ public class TyontekijaController : MonoBehaviour {
 		yield return new WaitForSeconds(itt.LaskeAika());
 		if(itt.tyo.jatkettuKunKaveltyToihin){
 			PysaytetaanTyontekija(itt.tyo.nro);
+			poisKavelevat --;
 			yield break;
 		}
 		itt.tyo.TarkistaLepo();
