@@ -43,6 +43,17 @@ public class HomeJobTests : SceneTest
 		return t == null ? "" : t.GetComponent<TextMesh>().text;
 	}
 
+	// Holds Bansku for three seconds and gives the coins gained by three seconds after.
+	static int PidaBanskua()
+	{
+		int kolikot = Luku("sText");
+		Assert.True(Host.Press("Bansku"));
+		Run(3);
+		Host.Release();
+		Run(3);
+		return Luku("sText") - kolikot;
+	}
+
 	[Fact]
 	public void TappingBanskuRaisesTheMultiplierStacksCoinsAndMightyTosses()
 	{
@@ -117,19 +128,9 @@ public class HomeJobTests : SceneTest
 		for (int i = 0; i < 12 && Pallo() != "Coin Cannon"; i++) Run(5);
 		Run(3);
 		Assert.EndsWith("s", Teksti("PowerupAika"));
-		int kolikot = Luku("sText");
-		Assert.True(Host.Press("Bansku"));
-		Run(3);
-		Host.Release();
-		Run(3);
-		Assert.True(Luku("sText") >= kolikot + 15);
+		Assert.True(PidaBanskua() >= 15);
 		for (int i = 0; i < 30 && GameObject.Find("PowerupLaskin(Clone)") != null; i++) Run(1);
-		kolikot = Luku("sText");
-		Assert.True(Host.Press("Bansku"));
-		Run(3);
-		Host.Release();
-		Run(3);
-		Assert.InRange(Luku("sText"), kolikot + 1, kolikot + 2);
+		Assert.InRange(PidaBanskua(), 1, 2);
 	}
 
 	// On a wide screen the balloon is popped at its left edge: it floats off and the next one is
@@ -144,12 +145,7 @@ public class HomeJobTests : SceneTest
 			Aloita(5, 0);
 			Assert.Equal("Coin Cannon", Pallo(-4.6f, 0.1f));
 			Run(2);
-			int kolikot = Luku("sText");
-			Assert.True(Host.Press("Bansku"));
-			Run(3);
-			Host.Release();
-			Run(3);
-			Assert.True(Luku("sText") >= kolikot + 15);
+			Assert.True(PidaBanskua() >= 15);
 		}
 		finally
 		{
