@@ -433,26 +433,26 @@ public partial class PeliController : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class ag : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class BuyWorkplaceGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal PeliController peli;
 
-		public ag(PeliController self_)
+		public BuyWorkplaceGenerator(PeliController self_)
 		{
 			peli = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ah(peli);
+			return new BuyWorkplaceEnumerator(peli);
 		}
 
 		[Serializable]
-		internal sealed class ah : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class BuyWorkplaceEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal PeliController peli;
 
-			public ah(PeliController self_)
+			public BuyWorkplaceEnumerator(PeliController self_)
 			{
 				peli = self_;
 			}
@@ -502,26 +502,26 @@ public partial class PeliController : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class ai : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class ViewTaskGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal PeliController peli;
 
-		public ai(PeliController self_)
+		public ViewTaskGenerator(PeliController self_)
 		{
 			peli = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new aj(peli);
+			return new ViewTaskEnumerator(peli);
 		}
 
 		[Serializable]
-		internal sealed class aj : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class ViewTaskEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal PeliController peli;
 
-			public aj(PeliController self_)
+			public ViewTaskEnumerator(PeliController self_)
 			{
 				peli = self_;
 			}
@@ -568,26 +568,26 @@ public partial class PeliController : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class ak : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class StartTaskPromptGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal PeliController peli;
 
-		public ak(PeliController self_)
+		public StartTaskPromptGenerator(PeliController self_)
 		{
 			peli = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new al(peli);
+			return new StartTaskPromptEnumerator(peli);
 		}
 
 		[Serializable]
-		internal sealed class al : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class StartTaskPromptEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal PeliController peli;
 
-			public al(PeliController self_)
+			public StartTaskPromptEnumerator(PeliController self_)
 			{
 				peli = self_;
 			}
@@ -642,13 +642,13 @@ public partial class PeliController : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class am : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class OpenDailyRewardsGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal int paivatPutkeen;
 
 		internal PeliController peli;
 
-		public am(int paivatPutkeen, PeliController self_)
+		public OpenDailyRewardsGenerator(int paivatPutkeen, PeliController self_)
 		{
 			this.paivatPutkeen = paivatPutkeen;
 			peli = self_;
@@ -656,11 +656,11 @@ public partial class PeliController : MonoBehaviour
 
 		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new an(paivatPutkeen, peli);
+			return new OpenDailyRewardsEnumerator(paivatPutkeen, peli);
 		}
 
 		[Serializable]
-		internal sealed class an : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class OpenDailyRewardsEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal int i;
 
@@ -680,7 +680,7 @@ public partial class PeliController : MonoBehaviour
 
 			internal PeliController peli;
 
-			public an(int paivatPutkeen, PeliController self_)
+			public OpenDailyRewardsEnumerator(int paivatPutkeen, PeliController self_)
 			{
 				this.paivatPutkeen = paivatPutkeen;
 				peli = self_;
@@ -749,22 +749,22 @@ public partial class PeliController : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class ao : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class DailyRewardsGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal PeliController peli;
 
-		public ao(PeliController self_)
+		public DailyRewardsGenerator(PeliController self_)
 		{
 			peli = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ap(peli);
+			return new DailyRewardsEnumerator(peli);
 		}
 
 		[Serializable]
-		internal sealed class ap : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class DailyRewardsEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal LoopClamp rewardsTeksti;
 
@@ -792,7 +792,7 @@ public partial class PeliController : MonoBehaviour
 
 			internal PeliController peli;
 
-			public ap(PeliController self_)
+			public DailyRewardsEnumerator(PeliController self_)
 			{
 				peli = self_;
 			}
@@ -917,18 +917,18 @@ public partial class PeliController : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed partial class aq : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed partial class MultiplierTimerGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal PeliController peli;
 
-		public aq(PeliController self_)
+		public MultiplierTimerGenerator(PeliController self_)
 		{
 			peli = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ar(peli);
+			return new MultiplierTimerEnumerator(peli);
 		}
 	}
 }

@@ -7,14 +7,14 @@ using Object = UnityEngine.Object;
 
 public partial class PeliController : MonoBehaviour
 {
-    internal sealed partial class aq : GenericGenerator<WaitForSeconds>
+    internal sealed partial class MultiplierTimerGenerator : GenericGenerator<WaitForSeconds>
     {
         [Serializable]
-        internal sealed class ar : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class MultiplierTimerEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal PeliController controller;
 
-            public ar(PeliController self_)
+            public MultiplierTimerEnumerator(PeliController self_)
             {
                 controller = self_;
             }
@@ -38,26 +38,26 @@ public partial class PeliController : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class at : GenericGenerator<WaitForSeconds>
+    internal sealed class StackTimerGenerator : GenericGenerator<WaitForSeconds>
     {
         internal PeliController controller;
 
-        public at(PeliController self_)
+        public StackTimerGenerator(PeliController self_)
         {
             controller = self_;
         }
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new au(controller);
+            return new StackTimerEnumerator(controller);
         }
 
         [Serializable]
-        internal sealed class au : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class StackTimerEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal PeliController controller;
 
-            public au(PeliController self_)
+            public StackTimerEnumerator(PeliController self_)
             {
                 controller = self_;
             }
@@ -81,12 +81,12 @@ public partial class PeliController : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class av : GenericGenerator<WaitForSeconds>
+    internal sealed class StackOffTopGenerator : GenericGenerator<WaitForSeconds>
     {
         internal int pinoNro;
         internal PeliController controller;
 
-        public av(int pinoNro, PeliController self_)
+        public StackOffTopGenerator(int pinoNro, PeliController self_)
         {
             this.pinoNro = pinoNro;
             controller = self_;
@@ -94,16 +94,16 @@ public partial class PeliController : MonoBehaviour
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new aw(pinoNro, controller);
+            return new StackOffTopEnumerator(pinoNro, controller);
         }
 
         [Serializable]
-        internal sealed class aw : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class StackOffTopEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal int pinoNro;
             internal PeliController controller;
 
-            public aw(int pinoNro, PeliController self_)
+            public StackOffTopEnumerator(int pinoNro, PeliController self_)
             {
                 this.pinoNro = pinoNro;
                 controller = self_;
@@ -129,13 +129,13 @@ public partial class PeliController : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class az : GenericGenerator<WaitForSeconds>
+    internal sealed class BuyItemGenerator : GenericGenerator<WaitForSeconds>
     {
         internal int nro;
         internal int tyyppiNro;
         internal PeliController controller;
 
-        public az(int nro, int tyyppiNro, PeliController self_)
+        public BuyItemGenerator(int nro, int tyyppiNro, PeliController self_)
         {
             this.nro = nro;
             this.tyyppiNro = tyyppiNro;
@@ -144,11 +144,11 @@ public partial class PeliController : MonoBehaviour
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new ba(nro, tyyppiNro, controller);
+            return new BuyItemEnumerator(nro, tyyppiNro, controller);
         }
 
         [Serializable]
-        internal sealed class ba : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class BuyItemEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal KauppaTavara tavara;
             internal int hinta;
@@ -158,7 +158,7 @@ public partial class PeliController : MonoBehaviour
             internal int tyyppiNro;
             internal PeliController controller;
 
-            public ba(int nro, int tyyppiNro, PeliController self_)
+            public BuyItemEnumerator(int nro, int tyyppiNro, PeliController self_)
             {
                 this.nro = nro;
                 this.tyyppiNro = tyyppiNro;
@@ -371,13 +371,13 @@ public partial class PeliController : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bb : GenericGenerator<WaitForSeconds>
+    internal sealed class ScratchCardDoneGenerator : GenericGenerator<WaitForSeconds>
     {
         internal int voitto;
         internal bool voittoOnSeteli;
         internal PeliController controller;
 
-        public bb(int voitto, bool voittoOnSeteli, PeliController self_)
+        public ScratchCardDoneGenerator(int voitto, bool voittoOnSeteli, PeliController self_)
         {
             this.voitto = voitto;
             this.voittoOnSeteli = voittoOnSeteli;
@@ -386,18 +386,18 @@ public partial class PeliController : MonoBehaviour
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new bc(voitto, voittoOnSeteli, controller);
+            return new ScratchCardDoneEnumerator(voitto, voittoOnSeteli, controller);
         }
 
         [Serializable]
-        internal sealed class bc : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class ScratchCardDoneEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal string teksti;
             internal int voitto;
             internal bool voittoOnSeteli;
             internal PeliController controller;
 
-            public bc(int voitto, bool voittoOnSeteli, PeliController self_)
+            public ScratchCardDoneEnumerator(int voitto, bool voittoOnSeteli, PeliController self_)
             {
                 this.voitto = voitto;
                 this.voittoOnSeteli = voittoOnSeteli;
@@ -467,29 +467,29 @@ public partial class PeliController : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bd : GenericGenerator<WaitForSeconds>
+    internal sealed class LoadPongGenerator : GenericGenerator<WaitForSeconds>
     {
         internal PeliController controller;
 
-        public bd(PeliController self_)
+        public LoadPongGenerator(PeliController self_)
         {
             controller = self_;
         }
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new be(controller);
+            return new LoadPongEnumerator(controller);
         }
 
         [Serializable]
-        internal sealed class be : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class LoadPongEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal int panos;
             internal int kerrat;
             internal GameObject pongPeli;
             internal PeliController controller;
 
-            public be(PeliController self_)
+            public LoadPongEnumerator(PeliController self_)
             {
                 controller = self_;
             }
@@ -574,12 +574,12 @@ public partial class PeliController : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bf : GenericGenerator<WaitForSeconds>
+    internal sealed class EndPongGenerator : GenericGenerator<WaitForSeconds>
     {
         internal bool voitto;
         internal PeliController controller;
 
-        public bf(bool voitto, PeliController self_)
+        public EndPongGenerator(bool voitto, PeliController self_)
         {
             this.voitto = voitto;
             controller = self_;
@@ -587,16 +587,16 @@ public partial class PeliController : MonoBehaviour
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new bg(voitto, controller);
+            return new EndPongEnumerator(voitto, controller);
         }
 
         [Serializable]
-        internal sealed class bg : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class EndPongEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal bool voitto;
             internal PeliController controller;
 
-            public bg(bool voitto, PeliController self_)
+            public EndPongEnumerator(bool voitto, PeliController self_)
             {
                 this.voitto = voitto;
                 controller = self_;
@@ -639,29 +639,29 @@ public partial class PeliController : MonoBehaviour
         }
     }
 
-    public virtual IEnumerator YmparistoUpgrade() { return new bh(this).GetEnumerator(); }
+    public virtual IEnumerator YmparistoUpgrade() { return new HomeUpgradeGenerator(this).GetEnumerator(); }
 
     [Serializable]
-    internal sealed class bh : GenericGenerator<WaitForSeconds>
+    internal sealed class HomeUpgradeGenerator : GenericGenerator<WaitForSeconds>
     {
         internal PeliController controller;
 
-        public bh(PeliController self_)
+        public HomeUpgradeGenerator(PeliController self_)
         {
             controller = self_;
         }
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new bi(controller);
+            return new HomeUpgradeEnumerator(controller);
         }
 
         [Serializable]
-        internal sealed class bi : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class HomeUpgradeEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal PeliController controller;
 
-            public bi(PeliController self_)
+            public HomeUpgradeEnumerator(PeliController self_)
             {
                 controller = self_;
             }
@@ -707,29 +707,29 @@ public partial class PeliController : MonoBehaviour
         }
     }
 
-    public virtual IEnumerator AvaaVaatevaihto() { return new bj(this).GetEnumerator(); }
+    public virtual IEnumerator AvaaVaatevaihto() { return new OpenWardrobeGenerator(this).GetEnumerator(); }
 
     [Serializable]
-    internal sealed class bj : GenericGenerator<WaitForSeconds>
+    internal sealed class OpenWardrobeGenerator : GenericGenerator<WaitForSeconds>
     {
         internal PeliController controller;
 
-        public bj(PeliController self_)
+        public OpenWardrobeGenerator(PeliController self_)
         {
             controller = self_;
         }
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new bk(controller);
+            return new OpenWardrobeEnumerator(controller);
         }
 
         [Serializable]
-        internal sealed class bk : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class OpenWardrobeEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal PeliController controller;
 
-            public bk(PeliController self_)
+            public OpenWardrobeEnumerator(PeliController self_)
             {
                 controller = self_;
             }
@@ -756,31 +756,31 @@ public partial class PeliController : MonoBehaviour
         }
     }
 
-    public virtual IEnumerator OstaVaate() { return new bl(this).GetEnumerator(); }
+    public virtual IEnumerator OstaVaate() { return new BuyClothesGenerator(this).GetEnumerator(); }
 
     [Serializable]
-    internal sealed class bl : GenericGenerator<WaitForSeconds>
+    internal sealed class BuyClothesGenerator : GenericGenerator<WaitForSeconds>
     {
         internal PeliController controller;
 
-        public bl(PeliController self_)
+        public BuyClothesGenerator(PeliController self_)
         {
             controller = self_;
         }
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new bm(controller);
+            return new BuyClothesEnumerator(controller);
         }
 
         [Serializable]
-        internal sealed class bm : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class BuyClothesEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal string vaateNimi;
             internal int vaateHinta;
             internal PeliController controller;
 
-            public bm(PeliController self_)
+            public BuyClothesEnumerator(PeliController self_)
             {
                 controller = self_;
             }
@@ -831,31 +831,31 @@ public partial class PeliController : MonoBehaviour
         }
     }
 
-    public virtual IEnumerator PaivitaRefreshAika() { return new bn(this).GetEnumerator(); }
+    public virtual IEnumerator PaivitaRefreshAika() { return new RefreshTimeGenerator(this).GetEnumerator(); }
 
     [Serializable]
-    internal sealed class bn : GenericGenerator<WaitForSeconds>
+    internal sealed class RefreshTimeGenerator : GenericGenerator<WaitForSeconds>
     {
         internal PeliController controller;
 
-        public bn(PeliController self_)
+        public RefreshTimeGenerator(PeliController self_)
         {
             controller = self_;
         }
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new bo(controller);
+            return new RefreshTimeEnumerator(controller);
         }
 
         [Serializable]
-        internal sealed class bo : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class RefreshTimeEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal TextMesh aikaTeksti;
             internal int sekunnit;
             internal PeliController controller;
 
-            public bo(PeliController self_)
+            public RefreshTimeEnumerator(PeliController self_)
             {
                 controller = self_;
             }
@@ -890,30 +890,30 @@ public partial class PeliController : MonoBehaviour
         }
     }
 
-    public virtual IEnumerator RefreshJobs() { return new bp(this).GetEnumerator(); }
+    public virtual IEnumerator RefreshJobs() { return new RefreshJobsGenerator(this).GetEnumerator(); }
 
     [Serializable]
-    internal sealed class bp : GenericGenerator<WaitForSeconds>
+    internal sealed class RefreshJobsGenerator : GenericGenerator<WaitForSeconds>
     {
         internal PeliController controller;
 
-        public bp(PeliController self_)
+        public RefreshJobsGenerator(PeliController self_)
         {
             controller = self_;
         }
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new bq(controller);
+            return new RefreshJobsEnumerator(controller);
         }
 
         [Serializable]
-        internal sealed class bq : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class RefreshJobsEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal int hinta;
             internal PeliController controller;
 
-            public bq(PeliController self_)
+            public RefreshJobsEnumerator(PeliController self_)
             {
                 controller = self_;
             }
@@ -963,39 +963,39 @@ public partial class PeliController : MonoBehaviour
         }
     }
 
-    public virtual IEnumerator PalkkaaTyontekija(int nro) { return new br(nro, this).GetEnumerator(); }
+    public virtual IEnumerator PalkkaaTyontekija(int nro) { return new HireWorkerGenerator(nro, this).GetEnumerator(); }
 
     [Serializable]
-    internal sealed partial class br : GenericGenerator<WaitForSeconds>
+    internal sealed partial class HireWorkerGenerator : GenericGenerator<WaitForSeconds>
     {
-        internal int my;
-        internal PeliController mz;
+        internal int nro;
+        internal PeliController controller;
 
-        public br(int nro, PeliController self_)
+        public HireWorkerGenerator(int nro, PeliController self_)
         {
-            my = nro;
-            mz = self_;
+            this.nro = nro;
+            controller = self_;
         }
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new bs(my, mz);
+            return new HireWorkerEnumerator(nro, controller);
         }
 
         [Serializable]
-        internal sealed partial class bs : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed partial class HireWorkerEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
-            internal int na;
-            internal string nb;
-            internal int nc;
-            internal bool nd;
-            internal int ne;
-            internal PeliController nf;
+            internal int hinta;
+            internal string nimi;
+            internal int ammatti;
+            internal bool nainen;
+            internal int nro;
+            internal PeliController controller;
 
-            public bs(int nro, PeliController self_)
+            public HireWorkerEnumerator(int nro, PeliController self_)
             {
-                ne = nro;
-                nf = self_;
+                this.nro = nro;
+                controller = self_;
             }
         }
     }

@@ -8,9 +8,9 @@ using UnityScript.Lang;
 
 public partial class PeliController : MonoBehaviour
 {
-    internal sealed partial class br : GenericGenerator<WaitForSeconds>
+    internal sealed partial class HireWorkerGenerator : GenericGenerator<WaitForSeconds>
     {
-        internal sealed partial class bs : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed partial class HireWorkerEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             public override bool MoveNext()
             {
@@ -24,159 +24,159 @@ public partial class PeliController : MonoBehaviour
                         odotusTila = _state;
                         break;
                     default:
-                        if (!nf.tc.OnkoVapaataHuonetta())
+                        if (!controller.tc.OnkoVapaataHuonetta())
                         {
-                            nf.AvaaIkkuna("There's no empty\nroom available...");
+                            controller.AvaaIkkuna("There's no empty\nroom available...");
                             return false;
                         }
-                        na = nf.tc.LaskeTyontekijanHinta(ne);
-                        nb = nf.tc.HaeMyytavanNimi(ne);
-                        nc = nf.tc.HaeMyytavanAmmatti(ne);
-                        nd = nf.tc.OnkoMyytavaNainen(ne);
-                        if (nf.tutorial == 9)
+                        hinta = controller.tc.LaskeTyontekijanHinta(nro);
+                        nimi = controller.tc.HaeMyytavanNimi(nro);
+                        ammatti = controller.tc.HaeMyytavanAmmatti(nro);
+                        nainen = controller.tc.OnkoMyytavaNainen(nro);
+                        if (controller.tutorial == 9)
                         {
-                            if (ne != 0)
+                            if (nro != 0)
                             {
-                                nf.AvaaIkkuna("Complete the tutorial first!");
+                                controller.AvaaIkkuna("Complete the tutorial first!");
                                 return false;
                             }
-                            nf.AvaaIkkunaYN(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Hire ", nb), " for\n0 coins?"));
-                            nf.tutorialNimi = nb;
+                            controller.AvaaIkkunaYN(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Hire ", nimi), " for\n0 coins?"));
+                            controller.tutorialNimi = nimi;
                             odotusTila = 2;
                         }
                         else
                         {
-                            if (nc != 8)
+                            if (ammatti != (int)ammnimet.Varainhoitaja)
                             {
-                                nf.AvaaIkkunaYN(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Hire ", nb), " for\n"), nf.MuotoileRaha(na)), " coins?"));
+                                controller.AvaaIkkunaYN(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Hire ", nimi), " for\n"), controller.MuotoileRaha(hinta)), " coins?"));
                             }
                             else
                             {
-                                nf.AvaaIkkunaYN(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Hire ", nb), " for\n"), nf.MuotoileRaha(na)), " Virtual Cards?"));
+                                controller.AvaaIkkunaYN(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Hire ", nimi), " for\n"), controller.MuotoileRaha(hinta)), " Virtual Cards?"));
                             }
                             odotusTila = 3;
                         }
                         break;
                 }
-                if (nf.YNVastaus == 0)
+                if (controller.YNVastaus == 0)
                 {
                     return Yield(odotusTila, new WaitForSeconds(0f));
                 }
-                if (nf.YNVastaus == 1)
+                if (controller.YNVastaus == 1)
                 {
                     return false;
                 }
                 if (odotusTila == 2)
                 {
-                    na = 0;
-                    nf.SeuraavaVaihde();
+                    hinta = 0;
+                    controller.SeuraavaVaihde();
                     PlayerPrefs.SetInt("TutorialPalkattu", 1);
-                    nf.tc.AsetaTutorialPalkattu();
+                    controller.tc.AsetaTutorialPalkattu();
                 }
-                if (nc != 8)
+                if (ammatti != (int)ammnimet.Varainhoitaja)
                 {
-                    if (nf.slices >= na)
+                    if (controller.slices >= hinta)
                     {
-                        nf.slices -= na;
-                        nf.LisaaRahaaKaytetty(na);
-                        nf.PaivitaTekstit();
-                        nf.tc.PalkkaaTyontekija(ne, nf.palkkausHuoneeseen);
-                        if (!nd)
+                        controller.slices -= hinta;
+                        controller.LisaaRahaaKaytetty(hinta);
+                        controller.PaivitaTekstit();
+                        controller.tc.PalkkaaTyontekija(nro, controller.palkkausHuoneeseen);
+                        if (!nainen)
                         {
-                            if (nc == 0)
+                            if (ammatti == 0)
                             {
-                                nf.AvaaVaate("hattu", 0);
+                                controller.AvaaVaate("hattu", 0);
                             }
-                            else if (nc == 1)
+                            else if (ammatti == 1)
                             {
-                                nf.AvaaVaate("hattu", 10);
+                                controller.AvaaVaate("hattu", 10);
                             }
-                            else if (nc == 2)
+                            else if (ammatti == 2)
                             {
-                                nf.AvaaVaate("hattu", 9);
+                                controller.AvaaVaate("hattu", 9);
                             }
-                            else if (nc == 3)
+                            else if (ammatti == 3)
                             {
-                                nf.AvaaVaate("hattu", 40);
+                                controller.AvaaVaate("hattu", 40);
                             }
-                            else if (nc == 4)
+                            else if (ammatti == 4)
                             {
-                                nf.AvaaVaate("hattu", 36);
+                                controller.AvaaVaate("hattu", 36);
                             }
-                            else if (nc == 6)
+                            else if (ammatti == 6)
                             {
-                                nf.AvaaVaate("hattu", 19);
+                                controller.AvaaVaate("hattu", 19);
                             }
-                            else if (nc == 7)
+                            else if (ammatti == 7)
                             {
-                                nf.AvaaVaate("paita", 36);
+                                controller.AvaaVaate("paita", 36);
                             }
-                            else if (nc == 9)
+                            else if (ammatti == 9)
                             {
-                                nf.AvaaVaate("hattu", 43);
+                                controller.AvaaVaate("hattu", 43);
                             }
-                            else if (nc == 10)
+                            else if (ammatti == 10)
                             {
-                                nf.AvaaVaate("paita", 66);
+                                controller.AvaaVaate("paita", 66);
                             }
-                            else if (nc == 11)
+                            else if (ammatti == 11)
                             {
-                                nf.AvaaVaate("paita", 30);
+                                controller.AvaaVaate("paita", 30);
                             }
                         }
-                        else if (nc == 0)
+                        else if (ammatti == 0)
                         {
-                            nf.AvaaVaate("hattu", 26);
+                            controller.AvaaVaate("hattu", 26);
                         }
-                        else if (nc == 1)
+                        else if (ammatti == 1)
                         {
-                            nf.AvaaVaate("hattu", 18);
+                            controller.AvaaVaate("hattu", 18);
                         }
-                        else if (nc == 2)
+                        else if (ammatti == 2)
                         {
-                            nf.AvaaVaate("hattu", 30);
+                            controller.AvaaVaate("hattu", 30);
                         }
-                        else if (nc == 3)
+                        else if (ammatti == 3)
                         {
-                            nf.AvaaVaate("hattu", 41);
+                            controller.AvaaVaate("hattu", 41);
                         }
-                        else if (nc == 4)
+                        else if (ammatti == 4)
                         {
-                            nf.AvaaVaate("hattu", 37);
+                            controller.AvaaVaate("hattu", 37);
                         }
-                        else if (nc == 6)
+                        else if (ammatti == 6)
                         {
-                            nf.AvaaVaate("hattu", 20);
+                            controller.AvaaVaate("hattu", 20);
                         }
-                        else if (nc == 7)
+                        else if (ammatti == 7)
                         {
-                            nf.AvaaVaate("paita", 36);
+                            controller.AvaaVaate("paita", 36);
                         }
-                        else if (nc == 9)
+                        else if (ammatti == 9)
                         {
-                            nf.AvaaVaate("hattu", 42);
+                            controller.AvaaVaate("hattu", 42);
                         }
-                        else if (nc == 10)
+                        else if (ammatti == 10)
                         {
-                            nf.AvaaVaate("paita", 66);
+                            controller.AvaaVaate("paita", 66);
                         }
                     }
                     else
                     {
-                        nf.AvaaIkkuna("You don't have\nenough coins\nto do that.");
+                        controller.AvaaIkkuna("You don't have\nenough coins\nto do that.");
                     }
                 }
-                else if (nf.setelit >= na)
+                else if (controller.setelit >= hinta)
                 {
-                    nf.setelit -= na;
-                    nf.vcKaytetty += na;
-                    nf.PaivitaTekstit();
-                    nf.TallennaOleelliset();
-                    nf.tc.PalkkaaTyontekija(ne, nf.palkkausHuoneeseen);
+                    controller.setelit -= hinta;
+                    controller.vcKaytetty += hinta;
+                    controller.PaivitaTekstit();
+                    controller.TallennaOleelliset();
+                    controller.tc.PalkkaaTyontekija(nro, controller.palkkausHuoneeseen);
                 }
                 else
                 {
-                    nf.StartCoroutine_Auto(nf.HankiLisaaVC(na));
+                    controller.StartCoroutine_Auto(controller.HankiLisaaVC(hinta));
                 }
                 YieldDefault(1);
                 return false;
