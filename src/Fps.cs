@@ -10,7 +10,7 @@ public class Fps : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         // Without a GUIText the counter has nowhere to write, so the component turns itself off.
-        if (!((UnityEngine.Object) this.guiText))
+        if (!this.guiText)
         {
             UnityEngine.MonoBehaviour.print("FramesPerSecond needs a GUIText component!");
             this.enabled = false;

@@ -150,7 +150,7 @@ public class KauppaTavara
 
     public virtual void Alusta(string _nimi, int _level, string _tiedot, int _hinta)
     {
-        Alusta(_nimi, _level, _tiedot, _hinta, (float) 0);
+        Alusta(_nimi, _level, _tiedot, _hinta, 0);
     }
 
     /// <summary>
@@ -158,6 +158,6 @@ public class KauppaTavara
     /// </summary>
     public virtual void Alusta(int _level, string _tiedot, int _hinta)
     {
-        Alusta("tyhja", _level, _tiedot, _hinta, (float) 0);
+        Alusta("tyhja", _level, _tiedot, _hinta, 0);
     }
 }

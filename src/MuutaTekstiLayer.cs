@@ -8,6 +8,6 @@ public class MuutaTekstiLayer : MonoBehaviour {
 	/// Sorting order has no Inspector field on a TextMesh, so it is set from here.
 	/// </summary>
 	void Awake () {
-		((TextMesh)GetComponent<TextMesh>()).renderer.sortingOrder = uusiLayer;
+		GetComponent<TextMesh>().renderer.sortingOrder = uusiLayer;
 	}
 }

@@ -558,7 +558,7 @@ public partial class PeliController : MonoBehaviour
 
                 controller.PaivitaTekstit();
                 kerrat = PlayerPrefs.GetInt("PongKerrat");
-                PlayerPrefs.SetInt("PongKerrat", (int) (kerrat + 1));
+                PlayerPrefs.SetInt("PongKerrat", kerrat + 1);
                 // The game object is named "PongPeli" so the result coroutine can find and destroy
                 // it by that name.
                 pongPeli = (GameObject) Object.Instantiate(controller.pong, new Vector3(-120, 0, 0),

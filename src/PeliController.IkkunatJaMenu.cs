@@ -8,21 +8,21 @@ public partial class PeliController : MonoBehaviour
 public virtual void  AvaaKirjastoNakyma ( int uusiNakyma  ){
 AvaaKirjastoObjektit ( true );
 int a = 0;
-for ( ;(((int)(a)) < ((int)(((GameObject[])kirjastoNakymat).Length))); ){
+for ( ;(a < kirjastoNakymat.Length); ){
 {
-((GameObject[])kirjastoNakymat)[((int)(a))].SetActive ( false );
+kirjastoNakymat[a].SetActive ( false );
 }
 ++a;
 };
-((GameObject[])kirjastoNakymat)[((int)(uusiNakyma))].SetActive ( true );
+kirjastoNakymat[uusiNakyma].SetActive ( true );
 nKirjastoNakyma = uusiNakyma;
-if ( ((int)(uusiNakyma)) == ((int)(0)) ){
+if ( uusiNakyma == 0 ){
 AvaaTyo ( false );
 tc.PaivitaAsetetaanKoulutus (  );
 cc.tila = 0;
 }
 else {
-if ( ((int)(uusiNakyma)) == ((int)(1)) ){
+if ( uusiNakyma == 1 ){
 cc.tila = 0;
 StartCoroutine ( tc.PaivitaKoulutuksessa (  ) );
 }
@@ -36,23 +36,23 @@ StartCoroutine ( tc.PaivitaKoulutuksessa (  ) );
 /// </summary>
 public virtual IEnumerator  EndrKoulutus (   ){
 int hinta = tc.LaskeTyontekijanEndrHinta (  );
-var nimi = ((string)(tc.HaeHuoneenTyontekijanNimi (  )));
+var nimi = tc.HaeHuoneenTyontekijanNimi (  );
 AvaaIkkunaYN ( "Upgrade " + nimi + "\'s endurance\nfor " + MuotoileRaha ( hinta ) + " Virtual Cards?" );
 // YNVastaus is 0 while waiting, 1 for No and 2 for Yes, set by AsetaYNVastaus. AvaaIkkuna clears it
 // as soon as the question is asked, so an answer to an earlier dialog does not pass this wait.
-while ( ((int)(YNVastaus)) == ((int)(0)) ){
-yield return new WaitForSeconds ( ((float)(0)) );
+while ( YNVastaus == 0 ){
+yield return new WaitForSeconds ( 0 );
 }
-if ( ((int)(YNVastaus)) == ((int)(1)) )
+if ( YNVastaus == 1 )
 {
 yield break;
 }
 // The charge only happens when the balance covers the full price. Otherwise nothing is taken and
 // the purchase offer opens with this price.
-if ( ((int)(setelit)) >= ((int)(hinta)) ){
-setelit = ((int)(( ((int)(setelit)) - ((int)(hinta)) )));
+if ( setelit >= hinta ){
+setelit = setelit - hinta;
 // vcKaytetty feeds achievements 20 and 21 and a leaderboard, so every spend path adds to it.
-vcKaytetty = ((int)(( ((int)(vcKaytetty)) + ((int)(hinta)) )));
+vcKaytetty = vcKaytetty + hinta;
 PaivitaTekstit (  );
 TallennaOleelliset (  );
 tc.NostaEndurance (  );
@@ -72,7 +72,7 @@ if ( YN ){
 YNVastaus = 0;
 }
 while ( ikkunaAuki ){
-yield return new WaitForSeconds ( ((float)(0)) );
+yield return new WaitForSeconds ( 0 );
 }
 StartCoroutine ( Ikkuna ( teksti , nappiTeksti , YN , iSprite ) );
 }
@@ -107,13 +107,13 @@ StartCoroutine ( AvaaIkkuna ( teksti , "Yes,No" , true , null ) );
 /// </summary>
 public virtual IEnumerator  Ikkuna ( string teksti , string nappiTeksti , bool YN , Sprite iSprite ){
 while ( ( ( tc.HaeNHuoneTila (  ) == 3 ) && ( cc.HaeKameranPaikkaX (  ) == -40f ) ) && ( huoneObject.activeInHierarchy ) ){
-yield return new WaitForSeconds ( ((float)(0.2f)) );
+yield return new WaitForSeconds ( 0.2f );
 }
 while ( cc.HaeKameranPaikkaX (  ) < -110f ){
-yield return new WaitForSeconds ( ((float)(0)) );
+yield return new WaitForSeconds ( 0 );
 }
 while ( ( ( ( taskGrafiikat.activeInHierarchy )) || ( RewardsLaatikko.activeInHierarchy ) )) {
-yield return new WaitForSeconds ( ((float)(0)) );
+yield return new WaitForSeconds ( 0 );
 }
 // isoCollider is enabled together with the dialog and disabled in SuljeIkkuna, so the two must
 // stay paired.
@@ -125,10 +125,10 @@ ikSprite.sprite = iSprite;
 // Without a sprite the text sits at y 0.4. With a sprite it moves up to y 1.02266 to leave room
 // for the image.
 if ( iSprite == null ){
-ikTr.localPosition = ((Vector3)(ikTr.localPosition = new Vector3 ( ((float)(ikTr.localPosition.x)) , ((float)(0.4f)) , ((float)(ikTr.localPosition.z)) )));
+ikTr.localPosition = ikTr.localPosition = new Vector3 ( ikTr.localPosition.x , 0.4f , ikTr.localPosition.z );
 }
 else {
-ikTr.localPosition = ((Vector3)(ikTr.localPosition = new Vector3 ( ((float)(ikTr.localPosition.x)) , ((float)(1.02266f)) , ((float)(ikTr.localPosition.z)) )));
+ikTr.localPosition = ikTr.localPosition = new Vector3 ( ikTr.localPosition.x , 1.02266f , ikTr.localPosition.z );
 }
 if ( !(YN) ){
 YNNapit.SetActive ( false );
@@ -198,14 +198,14 @@ scrollMenuLiikkuu = true;
 menuClamp.Jatka (  );
 // The close path waits 0.1 s before hiding the object, and the open path waits 0.05 s before
 // clearing the flag.
-yield return new WaitForSeconds ( ((float)(0.1f)) );
+yield return new WaitForSeconds ( 0.1f );
 scrollMenuObj.SetActive ( false );
 scrollMenuLiikkuu = false;
 subGUI1.SetActive ( true );
 }
 else{
 // Opening the menu during tutorial step 12, sub-step 0, advances the tutorial.
-if ( ( ( ((int)(tutorial)) == ((int)(12)) )) && ( ((int)(subTutorial)) == ((int)(0)) ) ){
+if ( ( ( tutorial == 12 )) && ( subTutorial == 0 ) ){
 SeuraavaVaihde (  );
 }
 cc2.paalla = false;
@@ -213,7 +213,7 @@ scrollMenuLiikkuu = true;
 scrollMenuObj.SetActive ( true );
 AvaaMenuNakyma ( 0 );
 menuClamp.Kaynnista (  );
-yield return new WaitForSeconds ( ((float)(0.05f)) );
+yield return new WaitForSeconds ( 0.05f );
 scrollMenuLiikkuu = false;
 subGUI1.SetActive ( false );
 }
@@ -222,73 +222,73 @@ subGUI1.SetActive ( false );
 public virtual void  AvaaMenuNakyma ( int uusiNakyma  ){
 // Before tutorial step 14, only menu views 0 and 3 may open. Any other index shows a message and
 // leaves the current view unchanged.
-if ( ( ( ((int)(tutorial)) < ((int)(14)) )) && ( ( ( ( ((int)(uusiNakyma)) != ((int)(3)) )) && ( ((int)(uusiNakyma)) != ((int)(0)) ) )) ){
+if ( ( ( tutorial < 14 )) && ( ( ( ( uusiNakyma != 3 )) && ( uusiNakyma != 0 ) )) ){
 AvaaIkkuna ( "Complete the tutorial first!" );
 }
 else {
 int a = 0;
-for ( ;(((int)(a)) < ((int)(((GameObject[])alaMenut).Length))); ){
+for ( ;(a < alaMenut.Length); ){
 {
-((GameObject[])alaMenut)[((int)(a))].SetActive ( false );
+alaMenut[a].SetActive ( false );
 }
 ++a;
 };
-((GameObject[])alaMenut)[((int)(uusiNakyma))].SetActive ( true );
-if ( ( ( ((int)(uusiNakyma)) == ((int)(0)) )) || ( ((int)(uusiNakyma)) == ((int)(2)) ) ){
+alaMenut[uusiNakyma].SetActive ( true );
+if ( ( ( uusiNakyma == 0 )) || ( uusiNakyma == 2 ) ){
 PaivitaVideoSprite ( uusiNakyma );
 }
-if ( ((int)(uusiNakyma)) == ((int)(1)) ){
+if ( uusiNakyma == 1 ){
 // The "money earned" figure is spent plus current coins, added as long so the sum cannot wrap.
-var rahaaText = ((long)(( ((long)(rahaaKaytetty)) + ((long)(slices)) )));
-((TextMesh)(((TextMesh)(GameObject.Find ( "ennatysCPM" ).GetComponent (typeof(TextMesh)) )))).text = ( ( ( string.Empty ) + ( MuotoileRaha ( ennatysCPM ) ) ));
-((TextMesh)(((TextMesh)(GameObject.Find ( "KolikoitaHeitetty" ).GetComponent (typeof(TextMesh)) )))).text = ( ( ( string.Empty ) + ( MuotoileRaha ( kolikoitaHeitetty ) ) ));
-((TextMesh)(((TextMesh)(GameObject.Find ( "ennatysHuoneet" ).GetComponent (typeof(TextMesh)) )))).text = ( ( ( string.Empty ) + ( MuotoileRaha ( ostetutHuoneet ) ) ));
-((TextMesh)(((TextMesh)(GameObject.Find ( "ennatysRahaaTienattu" ).GetComponent (typeof(TextMesh)) )))).text = ( ( ( string.Empty ) + ( MuotoileRahaL ( rahaaText ) ) ));
-((TextMesh)(((TextMesh)(GameObject.Find ( "ennatysRahaaKaytetty" ).GetComponent (typeof(TextMesh)) )))).text = ( ( ( string.Empty ) + ( MuotoileRaha ( rahaaKaytetty ) ) ));
-((TextMesh)(((TextMesh)(GameObject.Find ( "ennatysVCKaytetty" ).GetComponent (typeof(TextMesh)) )))).text = ( ( ( string.Empty ) + ( MuotoileRaha ( vcKaytetty ) ) ));
+var rahaaText = ((long)(rahaaKaytetty)) + slices;
+((TextMesh)(GameObject.Find ( "ennatysCPM" ).GetComponent (typeof(TextMesh)) )).text = ( ( ( string.Empty ) + ( MuotoileRaha ( ennatysCPM ) ) ));
+((TextMesh)(GameObject.Find ( "KolikoitaHeitetty" ).GetComponent (typeof(TextMesh)) )).text = ( ( ( string.Empty ) + ( MuotoileRaha ( kolikoitaHeitetty ) ) ));
+((TextMesh)(GameObject.Find ( "ennatysHuoneet" ).GetComponent (typeof(TextMesh)) )).text = ( ( ( string.Empty ) + ( MuotoileRaha ( ostetutHuoneet ) ) ));
+((TextMesh)(GameObject.Find ( "ennatysRahaaTienattu" ).GetComponent (typeof(TextMesh)) )).text = ( ( ( string.Empty ) + ( MuotoileRahaL ( rahaaText ) ) ));
+((TextMesh)(GameObject.Find ( "ennatysRahaaKaytetty" ).GetComponent (typeof(TextMesh)) )).text = ( ( ( string.Empty ) + ( MuotoileRaha ( rahaaKaytetty ) ) ));
+((TextMesh)(GameObject.Find ( "ennatysVCKaytetty" ).GetComponent (typeof(TextMesh)) )).text = ( ( ( string.Empty ) + ( MuotoileRaha ( vcKaytetty ) ) ));
 LahetaLeaderboardille (  );
 // The same thresholds are checked again in TarkistaAchievementit. This copy runs every time stats
 // view 1 opens, even when that method returns early.
-if ( ((int)(rahaaKaytetty)) >= ((int)(100000000)) ){
+if ( rahaaKaytetty >= 100000000 ){
 AsetaAchievement ( 19 );
 }
-if ( ((int)(rahaaKaytetty)) >= ((int)(20000000)) ){
+if ( rahaaKaytetty >= 20000000 ){
 AsetaAchievement ( 18 );
 }
-if ( ((int)(rahaaKaytetty)) >= ((int)(1000000)) ){
+if ( rahaaKaytetty >= 1000000 ){
 AsetaAchievement ( 17 );
 }
-if ( ((int)(vcKaytetty)) >= ((int)(1000)) ){
+if ( vcKaytetty >= 1000 ){
 AsetaAchievement ( 21 );
 }
-if ( ((int)(vcKaytetty)) >= ((int)(25)) ){
+if ( vcKaytetty >= 25 ){
 AsetaAchievement ( 20 );
 }
 TarkistaAchievementit (  );
 }
-if ( ((int)(uusiNakyma)) == ((int)(7)) ){
+if ( uusiNakyma == 7 ){
 // Restores the previews from the current swindeksi and swindeksi2, which may differ from the
 // applied choices until SwHyvaksyValinta runs.
-Sprite pikkuKuva = ((Sprite)(paikka[((int)(swindeksi))].pikkuKuva));
-((SpriteRenderer)(((SpriteRenderer)(GameObject.Find ( "VaihtuvaYmparistoKuva" ).GetComponent (typeof(SpriteRenderer)) )))).sprite = pikkuKuva;
+Sprite pikkuKuva = paikka[swindeksi].pikkuKuva;
+((SpriteRenderer)(GameObject.Find ( "VaihtuvaYmparistoKuva" ).GetComponent (typeof(SpriteRenderer)) )).sprite = pikkuKuva;
 Sprite iSprite = null;
 // swindeksi2 equal to 0 means no animal, so no sprite is shown. Index n uses kokoKuvat[n - 1].
-if ( ((int)(swindeksi2)) > ((int)(0)) ){
-iSprite = ((Sprite)(((Lemmikki)(((Lemmikki)(GameObject.Find ( "elainpaa" ).GetComponent (typeof(Lemmikki)) )))).kokoKuvat[((int)(( ((int)(swindeksi2)) - ((int)(1)) )))]));
+if ( swindeksi2 > 0 ){
+iSprite = ((Lemmikki)(GameObject.Find ( "elainpaa" ).GetComponent (typeof(Lemmikki)) )).kokoKuvat[swindeksi2 - 1];
 }
 else{
 iSprite = null;
 }
-((SpriteRenderer)(((SpriteRenderer)(GameObject.Find ( "VaihtuvaElainKuva" ).GetComponent (typeof(SpriteRenderer)) )))).sprite = iSprite;
+((SpriteRenderer)(GameObject.Find ( "VaihtuvaElainKuva" ).GetComponent (typeof(SpriteRenderer)) )).sprite = iSprite;
 }
 }
 }
 
 public virtual void  SuljeMenuNakymat (   ){
 int a = 0;
-for ( ;(((int)(a)) < ((int)(((GameObject[])alaMenut).Length))); ){
+for ( ;(a < alaMenut.Length); ){
 {
-((GameObject[])alaMenut)[((int)(a))].SetActive ( false );
+alaMenut[a].SetActive ( false );
 }
 ++a;
 };
@@ -328,51 +328,51 @@ AvaaMenuNakyma ( uusiNakyma );
 /// 2 and index 2, a forward step does nothing.
 /// </summary>
 public virtual void  SwVaihdaYmparistoa ( int suunta  ){
-if ( ((int)(suunta)) > ((int)(0)) ){
-if ( ((int)(ymparistolevel)) <= ((int)(swindeksi)) ){
+if ( suunta > 0 ){
+if ( ymparistolevel <= swindeksi ){
 return ;
 }
-swindeksi = ((int)(( ((int)(swindeksi)) + ((int)(1)) )));
+swindeksi = swindeksi + 1;
 }
 else {
-if ( ((int)(swindeksi)) <= ((int)(0)) ){
+if ( swindeksi <= 0 ){
 return ;
 }
-swindeksi = ((int)(( ((int)(swindeksi)) - ((int)(1)) )));
+swindeksi = swindeksi - 1;
 }
-Sprite pikkuKuva = ((Sprite)(paikka[((int)(swindeksi))].pikkuKuva));
-((SpriteRenderer)(((SpriteRenderer)(GameObject.Find ( "VaihtuvaYmparistoKuva" ).GetComponent (typeof(SpriteRenderer)) )))).sprite = pikkuKuva;
+Sprite pikkuKuva = paikka[swindeksi].pikkuKuva;
+((SpriteRenderer)(GameObject.Find ( "VaihtuvaYmparistoKuva" ).GetComponent (typeof(SpriteRenderer)) )).sprite = pikkuKuva;
 }
 
 /// <summary>
 /// Same stepping rule for the animal preview, with the range 0..elainlevel.
 /// </summary>
 public virtual void  SwVaihdaElainta ( int suunta  ){
-if ( ((int)(suunta)) > ((int)(0)) ){
-if ( ((int)(elainlevel)) <= ((int)(swindeksi2)) ){
+if ( suunta > 0 ){
+if ( elainlevel <= swindeksi2 ){
 return ;
 }
-swindeksi2 = ((int)(( ((int)(swindeksi2)) + ((int)(1)) )));
+swindeksi2 = swindeksi2 + 1;
 }
 else {
-if ( ((int)(swindeksi2)) <= ((int)(0)) ){
+if ( swindeksi2 <= 0 ){
 return ;
 }
-swindeksi2 = ((int)(( ((int)(swindeksi2)) - ((int)(1)) )));
+swindeksi2 = swindeksi2 - 1;
 }
 Sprite iSprite = null;
-if ( ((int)(swindeksi2)) > ((int)(0)) ){
-iSprite = ((Sprite)(((Lemmikki)(((Lemmikki)(GameObject.Find ( "elainpaa" ).GetComponent (typeof(Lemmikki)) )))).kokoKuvat[((int)(( ((int)(swindeksi2)) - ((int)(1)) )))]));
+if ( swindeksi2 > 0 ){
+iSprite = ((Lemmikki)(GameObject.Find ( "elainpaa" ).GetComponent (typeof(Lemmikki)) )).kokoKuvat[swindeksi2 - 1];
 }
 else{
 iSprite = null;
 }
-((SpriteRenderer)(((SpriteRenderer)(GameObject.Find ( "VaihtuvaElainKuva" ).GetComponent (typeof(SpriteRenderer)) )))).sprite = iSprite;
+((SpriteRenderer)(GameObject.Find ( "VaihtuvaElainKuva" ).GetComponent (typeof(SpriteRenderer)) )).sprite = iSprite;
 }
 
 public virtual void  SwHyvaksyValinta (   ){
-VaihdaYmparisto ( ((int)(swindeksi)) );
-VaihdaElain ( ((int)(swindeksi2)) );
+VaihdaYmparisto ( swindeksi );
+VaihdaElain ( swindeksi2 );
 }
 
 /// <summary>
@@ -385,7 +385,7 @@ if ( tFade ){
 GameObject.Find ( "CenterText" ).SendMessage ( "Fade" );
 }
 cTeksti.text = teksti;
-yield return new WaitForSeconds ( ((float)(tAika)) );
+yield return new WaitForSeconds ( tAika );
 cTeksti.text = string.Empty;
 tekstiPaalla = false;
 }
@@ -396,11 +396,11 @@ return tekstiPaalla;
 
 public virtual void  SpawnTeksti ( string teksti , Vector3 paikka , int tNro , bool seuraaKameraa ){
 // tNro indexes spawnTekstit, so it must be a valid prefab index.
-var instance = ((GameObject)(((UnityEngine.Object)(Instantiate ( ((UnityEngine.Object)(spawnTekstit[((int)(tNro))])) , paikka , transform.rotation ))) as GameObject));
-((TextMesh)(((TextMesh)(instance.GetComponent (typeof(TextMesh)) )))).text = teksti;
+var instance = Instantiate ( spawnTekstit[tNro] , paikka , transform.rotation ) as GameObject;
+((TextMesh)(instance.GetComponent (typeof(TextMesh)) )).text = teksti;
 if ( seuraaKameraa ){
 instance.transform.parent = kamera.transform;
-((LoopClamp)(((LoopClamp)(instance.GetComponent (typeof(LoopClamp)) )))).AsetaKohdatZ ( ((float)(2)) );
+((LoopClamp)(instance.GetComponent (typeof(LoopClamp)) )).AsetaKohdatZ ( 2 );
 }
 }
 
@@ -417,22 +417,22 @@ SpawnTeksti ( teksti , paikka , 0 );
 /// does nothing.
 /// </summary>
 public virtual void  SiirraKamera ( int uusiKohta  ){
-if ( ((int)(uusiKohta)) >= ((int)(1)) ){
+if ( uusiKohta >= 1 ){
 var localPosition = kamera.transform.localPosition;
-localPosition.x = ((float)(( ((float)(kamera.transform.localPosition.x)) + ( ((float)(10)) * uusiKohta ) )));
-kamera.transform.localPosition = ((Vector3)(localPosition));
+localPosition.x = kamera.transform.localPosition.x + ( ((float)(10)) * uusiKohta );
+kamera.transform.localPosition = localPosition;
 }
 else {
-if ( ((int)(uusiKohta)) <= ((int)(-1)) ){
+if ( uusiKohta <= -1 ){
 var localPosition = kamera.transform.localPosition;
-localPosition.x = ((float)(( ((float)(kamera.transform.localPosition.x)) + ( ((float)(10)) * uusiKohta ) )));
-kamera.transform.localPosition = ((Vector3)(localPosition));
+localPosition.x = kamera.transform.localPosition.x + ( ((float)(10)) * uusiKohta );
+kamera.transform.localPosition = localPosition;
 }
 }
 }
 
 public virtual void  SiirraKamera ( string uusiPaikka  ){
-if ( ((string)(uusiPaikka)) == ((string)("Tyot")) ){
+if ( uusiPaikka == "Tyot" ){
 // Going to the workplace when the camera is already at x -40 returns without resetting the buttons
 // or the animation.
 if ( cc.HaeKameranPaikkaX (  ) != -40f ){
@@ -449,7 +449,7 @@ return ;
 }
 }
 else {
-if ( ((string)(uusiPaikka)) == ((string)("Home")) ){
+if ( uusiPaikka == "Home" ){
 cc.AsetaKameranPaikka ( 0 , 0 );
 cc.tila = 0;
 cc2.kuvakulma = 2;
@@ -459,7 +459,7 @@ kauppaIkkunaNappi.SetActive ( true );
 TyopaikkaExpandAnim ( false );
 }
 else {
-if ( ((string)(uusiPaikka)) == ((string)("Kirjasto")) ){
+if ( uusiPaikka == "Kirjasto" ){
 cc.AsetaKameranPaikka ( -80 , 0 );
 cc.tila = 0;
 cc2.kuvakulma = 0;
@@ -474,13 +474,13 @@ PlayerPrefs.SetInt ( "KirjastossaVierailtu" , 1 );
 }
 }
 else {
-if ( ((string)(uusiPaikka)) == ((string)("Vaatevaihto")) ){
+if ( uusiPaikka == "Vaatevaihto" ){
 // Below tutorial step 12 this area is locked. At exactly 12, entering it advances the tutorial.
-if ( ((int)(tutorial)) < ((int)(12)) ){
+if ( tutorial < 12 ){
 AvaaIkkuna ( "Complete the tutorial first!" );
 }
 else {
-if ( ((int)(tutorial)) == ((int)(12)) ){
+if ( tutorial == 12 ){
 SeuraavaVaihde (  );
 }
 cc.AsetaKameranPaikka ( 40 , 0 );
@@ -493,7 +493,7 @@ tyoIkkunaNappi.SetActive ( false );
 }
 }
 else {
-if ( ((string)(uusiPaikka)) == ((string)("Arpa")) ){
+if ( uusiPaikka == "Arpa" ){
 cc.AsetaKameranPaikka ( 120 , 0 );
 cc.tila = 0;
 cc2.paalla = false;
@@ -501,7 +501,7 @@ kauppaIkkunaNappi.SetActive ( false );
 tyoIkkunaNappi.SetActive ( false );
 }
 else {
-if ( ((string)(uusiPaikka)) == ((string)("Pong")) ){
+if ( uusiPaikka == "Pong" ){
 cc.AsetaKameranPaikka ( -120 , 0 );
 cc.tila = 0;
 cc2.paalla = false;
@@ -520,8 +520,8 @@ tyoIkkunaNappi.SetActive ( false );
 /// it.
 /// </summary>
 public virtual void  AsetaKameranRajat ( int nTila , float rajaLisays  ){
-if ( ((int)(nTila)) == ((int)(1)) ){
-cc.maxY = ((float)(( ((float)(cc.maxY)) + ((float)(rajaLisays)) )));
+if ( nTila == 1 ){
+cc.maxY = cc.maxY + rajaLisays;
 }
 }
 
@@ -533,7 +533,7 @@ public virtual IEnumerator  AloitaLiikutaankoTarkistus (   ){
 kameraLiikkunut = false;
 cc.AloitaPaikallaanTarkistus (  );
 while ( cc.OllaankoPaikallaan (  ) ){
-yield return new WaitForSeconds ( ((float)(0)) );
+yield return new WaitForSeconds ( 0 );
 }
 kameraLiikkunut = true;
 }
@@ -541,8 +541,8 @@ kameraLiikkunut = true;
 public virtual void  MuutaKuvakulma ( bool oikealle  ){
 // Tutorial gating: below step 6 the view cannot rotate. Until step 50, rotating left from the
 // workplace at x -40 is blocked.
-if ( ((int)(tutorial)) < ((int)(50)) ){
-if ( ((int)(tutorial)) < ((int)(6)) ){
+if ( tutorial < 50 ){
+if ( tutorial < 6 ){
 AvaaIkkuna ( "Complete the tutorial first!" );
 return ;
 }
@@ -557,7 +557,7 @@ cc2.LisaaKuvakulma (  );
 else {
 cc2.VahennaKuvakulma (  );
 // Rotating left during tutorial step 6 advances it.
-if ( ((int)(tutorial)) == ((int)(6)) ){
+if ( tutorial == 6 ){
 SeuraavaVaihde (  );
 }
 }
@@ -569,7 +569,7 @@ SeuraavaVaihde (  );
 /// </summary>
 public virtual void  TyopaikkaExpandAnim (   ){
 if ( ( ( ( ((int)(expandKyltti.plTila)) != ((int)(plTilat.liikkuu1)) )) && ( ((int)(expandKyltti.plTila)) != ((int)(plTilat.liikkuu2)) ) ) ){
-if ( !(( ((float)(expandKyltti.HaePaikkaY (  ))) <= ((float)(0.38f)) )) ){
+if ( !(( ((float)(expandKyltti.HaePaikkaY (  ))) <= 0.38f )) ){
 expandKyltti.Takaisin (  );
 }
 else {
@@ -599,9 +599,9 @@ expandKyltti.Takaisin (  );
 /// </summary>
 public virtual void  TyopaikkaExpandAnimPidenna (   ){
 var aika = ((float)(expandKyltti.HaeAikaLisays (  )));
-if ( !(( ((float)(aika)) >= ((float)(5)) )) ){
+if ( !(( ((float)(aika)) >= 5 )) ){
 TyopaikkaExpandAnim ( true );
-expandKyltti.PidennaAikaa ( ( ((float)(5)) - ((float)(aika)) ) );
+expandKyltti.PidennaAikaa ( ( 5 - ((float)(aika)) ) );
 }
 }
 
@@ -616,22 +616,22 @@ public virtual IEnumerator  AloitaElokuva ( int nro  ){
 elokuvaKaynnissa = true;
 PlayerPrefs.SetInt ( ( ( "ElokuvaKayty" ) + ( nro ) ) , 1 );
 // The cutscene is spawned at x -160. After 2 seconds the main camera moves to x -120.
-var instance = ((GameObject)(((UnityEngine.Object)(Instantiate ( ((UnityEngine.Object)(((GameObject)(elokuva[((int)(nro))].myPrefab)))) , new Vector3 ( ((float)(-160)) , ((float)(0)) , ((float)(0)) ) , transform.rotation ))) as GameObject));
-yield return new WaitForSeconds ( ((float)(2)) );
+var instance = Instantiate ( elokuva[nro].myPrefab , new Vector3 ( -160 , 0 , 0 ) , transform.rotation ) as GameObject;
+yield return new WaitForSeconds ( 2 );
 var localPosition = GameObject.Find ( "Main Camera" ).transform.position;
-localPosition.x = ((float)(-120));
-GameObject.Find ( "Main Camera" ).transform.position = ((Vector3)(localPosition));
+localPosition.x = -120;
+GameObject.Find ( "Main Camera" ).transform.position = localPosition;
 if ( GameObject.Find ( "Taskvalo" ) != null ){
-((SpriteRenderer)(((SpriteRenderer)(GameObject.Find ( "Taskvalo" ).GetComponent (typeof(SpriteRenderer)) )))).enabled = false;
+((SpriteRenderer)(GameObject.Find ( "Taskvalo" ).GetComponent (typeof(SpriteRenderer)) )).enabled = false;
 }
 // For cutscene 0, whether music was muted at the start is remembered so LopetaElokuva restarts the
 // music only if it was not muted.
-if ( ( ( ((int)(nro)) == ((int)(0)) ) && ( !(musicManager.OnkoMutella (  )) ) )){
+if ( ( ( nro == 0 ) && ( !(musicManager.OnkoMutella (  )) ) )){
 oliMutellaAlussa = false;
 musicManager.AsetaMusiikki ( 0 );
 }
 else {
-if ( ( ( ((int)(nro)) == ((int)(0)) )) && ( musicManager.OnkoMutella (  ) ) ){
+if ( ( ( nro == 0 )) && ( musicManager.OnkoMutella (  ) ) ){
 oliMutellaAlussa = true;
 }
 }
@@ -642,10 +642,10 @@ elokuvaKaynnissa = false;
 AvaaKauppa (  );
 SiirraKamera ( "Home" );
 if ( GameObject.Find ( "Taskvalo" ) != null ){
-((SpriteRenderer)(((SpriteRenderer)(GameObject.Find ( "Taskvalo" ).GetComponent (typeof(SpriteRenderer)) )))).enabled = true;
+((SpriteRenderer)(GameObject.Find ( "Taskvalo" ).GetComponent (typeof(SpriteRenderer)) )).enabled = true;
 }
-LisaaExp ( elokuva[((int)(nro))].palkintoExp );
-if ( ( ( ((int)(nro)) == ((int)(0)) )) && ( !(oliMutellaAlussa) ) ){
+LisaaExp ( elokuva[nro].palkintoExp );
+if ( ( ( nro == 0 )) && ( !(oliMutellaAlussa) ) ){
 musicManager.OdotaJaAloitaMusiikkiAlusta (  );
 musicManager.AsetaMusiikki ( 1 );
 }
@@ -653,12 +653,12 @@ AsetaAchievement ( 5 );
 // Returns at the first unseen cutscene, so the method ends here and nothing after the loop runs.
 // Achievement 28 is only set when the last index is reached with every cutscene seen.
 int i = 0;
-while ( ((int)(i)) < ((int)(elokuva.Length)) ){
+while ( i < elokuva.Length ){
 {
 if ( !(PlayerPrefs.HasKey ( ( ( "ElokuvaKayty" ) + ( i ) ) )) ){
 return ;
 }
-if ( ((int)(i)) == ( ((int)(elokuva.Length)) - ((int)(1)) ) ){
+if ( i == ( elokuva.Length - 1 ) ){
 AsetaAchievement ( 28 );
 }
 }
@@ -706,71 +706,71 @@ public virtual void  TarkistaAchievementit (   ){
 if ( !(yhdistetty) ){
 return ;
 }
-if ( ((int)(tutorial)) < ((int)(50)) ){
+if ( tutorial < 50 ){
 return ;
 }
 if ( PlayerPrefs.HasKey ( "ACTarkistettu" ) ){
 return ;
 }
-if ( ((int)(ymparistolevel)) > ((int)(0)) ){
+if ( ymparistolevel > 0 ){
 AsetaAchievement ( 0 );
 }
-if ( ((int)(ymparistolevel)) > ((int)(1)) ){
+if ( ymparistolevel > 1 ){
 AsetaAchievement ( 1 );
 }
-if ( ((int)(ymparistolevel)) > ((int)(2)) ){
+if ( ymparistolevel > 2 ){
 AsetaAchievement ( 2 );
 }
-if ( ((int)(elainlevel)) > ((int)(5)) ){
+if ( elainlevel > 5 ){
 AsetaAchievement ( 3 );
 }
 AsetaAchievement ( 6 );
-if ( ((int)(kolikoitaHeitetty)) >= ((int)(1000)) ){
+if ( kolikoitaHeitetty >= 1000 ){
 AsetaAchievement ( 7 );
 }
-if ( ((int)(kolikoitaHeitetty)) >= ((int)(10000)) ){
+if ( kolikoitaHeitetty >= 10000 ){
 AsetaAchievement ( 8 );
 }
-if ( ((int)(kolikoitaHeitetty)) >= ((int)(50000)) ){
+if ( kolikoitaHeitetty >= 50000 ){
 AsetaAchievement ( 9 );
 }
-if ( ((int)(kolikoitaHeitetty)) >= ((int)(250000)) ){
+if ( kolikoitaHeitetty >= 250000 ){
 AsetaAchievement ( 10 );
 }
-if ( ((int)(ostetutHuoneet)) >= ((int)(3)) ){
+if ( ostetutHuoneet >= 3 ){
 AsetaAchievement ( 13 );
 }
-if ( ((int)(ostetutHuoneet)) >= ((int)(8)) ){
+if ( ostetutHuoneet >= 8 ){
 AsetaAchievement ( 14 );
 }
-if ( ((int)(tc.kerrokset)) > ((int)(0)) ){
+if ( tc.kerrokset > 0 ){
 AsetaAchievement ( 15 );
 }
-if ( ((int)(tc.kerrokset)) > ((int)(2)) ){
+if ( tc.kerrokset > 2 ){
 AsetaAchievement ( 16 );
 }
-if ( ((int)(rahaaKaytetty)) >= ((int)(1000000)) ){
+if ( rahaaKaytetty >= 1000000 ){
 AsetaAchievement ( 17 );
 }
-if ( ((int)(rahaaKaytetty)) >= ((int)(20000000)) ){
+if ( rahaaKaytetty >= 20000000 ){
 AsetaAchievement ( 18 );
 }
-if ( ((int)(rahaaKaytetty)) >= ((int)(100000000)) ){
+if ( rahaaKaytetty >= 100000000 ){
 AsetaAchievement ( 19 );
 }
-if ( ((int)(vcKaytetty)) >= ((int)(25)) ){
+if ( vcKaytetty >= 25 ){
 AsetaAchievement ( 20 );
 }
-if ( ((int)(vcKaytetty)) >= ((int)(1000)) ){
+if ( vcKaytetty >= 1000 ){
 AsetaAchievement ( 21 );
 }
-if ( ((int)(level)) >= ((int)(10)) ){
+if ( level >= 10 ){
 AsetaAchievement ( 30 );
 }
-if ( ((int)(level)) >= ((int)(25)) ){
+if ( level >= 25 ){
 AsetaAchievement ( 31 );
 }
-if ( ((int)(level)) >= ((int)(40)) ){
+if ( level >= 40 ){
 AsetaAchievement ( 32 );
 }
 tc.TarkistaAchievementit (  );
@@ -781,22 +781,22 @@ PlayerPrefs.SetInt ( "ACTarkistettu" , 1 );
 /// Integer division plus one. For example, 0..899 gives 1 and 900 gives 2.
 /// </summary>
 public virtual int AikaSeteleiksi ( int aika  ){
-var seteleita = ((int)(aika / ((int)(900))));
-return seteleita + ((int)(1));
+var seteleita = aika / 900;
+return seteleita + 1;
 }
 
 public virtual int AikaSeteleiksi2 ( int aika  ){
-var huoneenSaatavaPalkka = ((int)(tc.LaskeHuoneenSaatavaPalkka (  )));
+var huoneenSaatavaPalkka = tc.LaskeHuoneenSaatavaPalkka (  );
 // The aika argument is ignored here. The room's pay divided by 6000, truncated, plus one. For
 // example, 13000 gives 3.
-int amountWithFrequency = ((int)(((float)(((int)(huoneenSaatavaPalkka))) * 1f / ((float)(6000)))));
-return amountWithFrequency + ((int)(1));
+int amountWithFrequency = ((int)((huoneenSaatavaPalkka * 1f / 6000)));
+return amountWithFrequency + 1;
 }
 
 public virtual int AikaSeteleiksi3 ( int aika  ){
 // The same rule with steps of 240. For example, 480 gives 3.
-var seteleita = ((int)(aika / ((int)(240))));
-return seteleita + ((int)(1));
+var seteleita = aika / 240;
+return seteleita + 1;
 }
 
 public virtual int SetelitRahaksi ( int aika  ){
@@ -807,32 +807,32 @@ return 0;
 /// Seconds until local midnight. For example, at 23:59:30 it returns 0*3600 + 0*60 + 30 = 30.
 /// </summary>
 public virtual int LaskeAikaSeuraavaanPaivaan (   ){
-var h = ((int)(23 - System.DateTime.Now.Hour));
-var mi = ((int)(59 - System.DateTime.Now.Minute));
-var sek = ((int)(60 - System.DateTime.Now.Second));
-return ((int)(( ((int)(( ( ((int)(h)) * ((int)(3600)) ) + ( ((int)(mi)) * ((int)(60)) ) )) + ((int)(sek)) ) )));
+var h = 23 - System.DateTime.Now.Hour;
+var mi = 59 - System.DateTime.Now.Minute;
+var sek = 60 - System.DateTime.Now.Second;
+return ( ( h * 3600 ) + ( mi * 60 ) ) + sek;
 }
 
 public virtual IEnumerator  Vaihtoraha ( int nro  ){
-var vaihtoCoins = ((int)(vaihtoMaaratCoins[((int)(nro))]));
-var vaihtoVC = ((int)(vaihtoMaaratVC[((int)(nro))]));
+var vaihtoCoins = vaihtoMaaratCoins[nro];
+var vaihtoVC = vaihtoMaaratVC[nro];
 AvaaIkkunaYN ( "Change " + vaihtoVC + " Virtual Cards\nto " + MuotoileRaha ( vaihtoCoins ) + " coins?" );
-while ( ((int)(YNVastaus)) == ((int)(0)) ){
-yield return new WaitForSeconds ( ((float)(0)) );
+while ( YNVastaus == 0 ){
+yield return new WaitForSeconds ( 0 );
 }
-if ( ((int)(YNVastaus)) == ((int)(1)) )
+if ( YNVastaus == 1 )
 {
 yield break;
 }
 // With too few cards, the purchase offer opens for this amount and nothing is exchanged.
-if ( ((int)(setelit)) < ((int)(vaihtoVC)) ){
+if ( setelit < vaihtoVC ){
 StartCoroutine ( HankiLisaaVC ( vaihtoVC ) );
 yield break;
 }
 else {
-setelit = ((int)(( ((int)(setelit)) - ((int)(vaihtoVC)) )));
-slices = ((int)(( ((int)(slices)) + ((int)(vaihtoCoins)) )));
-vcKaytetty = ((int)(( ((int)(vcKaytetty)) + ((int)(vaihtoVC)) )));
+setelit = setelit - vaihtoVC;
+slices = slices + vaihtoCoins;
+vcKaytetty = vcKaytetty + vaihtoVC;
 PaivitaTekstit (  );
 TallennaOleelliset (  );
 }
@@ -843,40 +843,40 @@ TallennaOleelliset (  );
 /// once so the grant persists.
 /// </summary>
 public virtual void  OstaVC ( int nro  ){
-LisaaSeteli ( ((int)(ostettavatVC[((int)(nro))])) , Vector3.zero , 3 );
+LisaaSeteli ( ostettavatVC[nro] , Vector3.zero , 3 );
 PlayerPrefs.SetInt ( "OnOstettu" , 1 );
 if ( !(PlayerPrefs.HasKey ( "AdFree" )) ){
 GameObject.Find ( "Mainokset" ).SendMessage ( "AsetaAdFree" );
 }
 TallennaTiedot (  );
 PlayerPrefs.Save (  );
-AvaaIkkuna ( "Thanks for your support!\n\nHere\'s\n" + ostettavatVC[((int)(nro))] + " Virtual Cards!" );
+AvaaIkkuna ( "Thanks for your support!\n\nHere\'s\n" + ostettavatVC[nro] + " Virtual Cards!" );
 }
 
 public virtual void  OstoPyynto ( int nro  ){
-var tuote = ((string)(tuoteSKUIOS[((int)(nro))]));
+var tuote = tuoteSKUIOS[nro];
 // Index 0 is never sent as a purchase request.
-if ( ((int)(nro)) >= ((int)(1)) ){
+if ( nro >= 1 ){
 SendMessage ( "OstaTavaraDM" , tuote );
 }
 }
 
 public virtual IEnumerator  HankiLisaaVC ( int hinta  ){
 AvaaIkkunaYN ( "You don\'t have\nenough Virtual Cards to do that.\n\nGet Virtual Cards?" );
-while ( ((int)(YNVastaus)) == ((int)(0)) ){
-yield return new WaitForSeconds ( ((float)(0)) );
+while ( YNVastaus == 0 ){
+yield return new WaitForSeconds ( 0 );
 }
-if ( ((int)(YNVastaus)) == ((int)(1)) )
+if ( YNVastaus == 1 )
 {
 yield break;
 }
 // The pack is chosen by price: up to 120 uses product 2, up to 500 uses product 3, and above that
 // product 4.
-if ( ((int)(hinta)) <= ((int)(120)) ){
+if ( hinta <= 120 ){
 OstoPyynto ( 2 );
 }
 else {
-if ( ((int)(hinta)) <= ((int)(500)) ){
+if ( hinta <= 500 ){
 OstoPyynto ( 3 );
 }
 else {
@@ -890,8 +890,8 @@ OstoPyynto ( 4 );
 /// that, group separators are used.
 /// </summary>
 public virtual string MuotoileRaha ( int rahamaara  ){
-if ( ((int)(rahamaara)) >= ((int)(100000000)) ){
-return ( ( ( string.Empty ) + ( ( ((int)(rahamaara)) / ((int)(1000000)) ) ) )) + "m";
+if ( rahamaara >= 100000000 ){
+return ( ( ( string.Empty ) + ( ( rahamaara / 1000000 ) ) )) + "m";
 }
 else{
 return ( ( string.Empty ) + ( rahamaara.ToString ( "#,###0" ) ));
@@ -899,8 +899,8 @@ return ( ( string.Empty ) + ( rahamaara.ToString ( "#,###0" ) ));
 }
 
 public virtual string MuotoileRahaL ( long rahamaara  ){
-if ( ((long)(rahamaara)) >= ((long)(100000000)) ){
-return ( ( ( string.Empty ) + ( ( ((long)(rahamaara)) / ((long)(1000000)) ) ) )) + "m";
+if ( rahamaara >= 100000000 ){
+return ( ( ( string.Empty ) + ( ( rahamaara / 1000000 ) ) )) + "m";
 }
 else{
 return ( ( string.Empty ) + ( rahamaara.ToString ( "#,###0" ) ));
@@ -911,8 +911,8 @@ return ( ( string.Empty ) + ( rahamaara.ToString ( "#,###0" ) ));
 /// This version switches at 1,000,000 and keeps the fraction, so 1,500,000 becomes "1.5m".
 /// </summary>
 public virtual string MuotoileRaha2 ( int rahamaara  ){
-if ( ((float)(rahamaara)) >= ((float)(1000000)) ){
-return ( ( ( string.Empty ) + ( ( ((float)(rahamaara)) / ((float)(1e+06f)) ) ) )) + "m";
+if ( ((float)(rahamaara)) >= 1000000 ){
+return ( ( ( string.Empty ) + ( ( rahamaara / 1e+06f ) ) )) + "m";
 }
 else{
 return ( ( string.Empty ) + ( rahamaara.ToString ( "#,###0" ) ));
@@ -940,43 +940,43 @@ SendMessage ( "Notification2Paalle" , paalla );
 }
 
 public virtual void  InfoIkkuna ( int nro  ){
-if ( ((int)(nro)) == ((int)(0)) ){
+if ( nro == 0 ){
 AvaaIkkuna ( "Multiplier-upgrade increases\nyour maximum multiplier,\nwhich affect every coin value\nyou throw" );
 }
 else {
-if ( ((int)(nro)) == ((int)(1)) ){
+if ( nro == 1 ){
 AvaaIkkuna ( "Mighty Toss-upgrade\nincreases your chances\nto get Mighty Toss" );
 }
 else {
-if ( ((int)(nro)) == ((int)(2)) ){
+if ( nro == 2 ){
 AvaaIkkuna ( "Coin|min-upgrades\nboost your passive income that\nyou receive\nwhen you\'re playing" );
 }
 else {
-if ( ((int)(nro)) == ((int)(3)) ){
+if ( nro == 3 ){
 AvaaIkkuna ( "During the rush hour\nlots of people move\naround the streets\n\na Big chance to get\nsome nice loot" );
 }
 else {
-if ( ((int)(nro)) == ((int)(4)) ){
+if ( nro == 4 ){
 AvaaIkkuna ( "During the Coin Cannon\nyou can shoot coins\nrapidly to the beggar\nby tapping and\nholding the screen" );
 }
 else {
-if ( ((int)(nro)) == ((int)(5)) ){
+if ( nro == 5 ){
 AvaaIkkuna ( "During the Payday\nyour workers start\nto work harder\nwhich brings more\nprofit for you" );
 }
 else {
-if ( ((int)(nro)) == ((int)(6)) ){
+if ( nro == 6 ){
 AvaaIkkuna ( "During the Xp-boost\nyour Workers get more\nexperience from assignments\nthan normally" );
 }
 else {
-if ( ((int)(nro)) == ((int)(7)) ){
+if ( nro == 7 ){
 AvaaIkkuna ( "Blimp ride gives\na small amount of\nexperience to\nthe beggar" );
 }
 else {
-if ( ((int)(nro)) == ((int)(8)) ){
+if ( nro == 8 ){
 AvaaIkkuna ( "Caribbean trip gives\na medium amount of\nexperience to\nthe beggar" );
 }
 else {
-if ( ((int)(nro)) == ((int)(9)) ){
+if ( nro == 9 ){
 AvaaIkkuna ( "Space travel gives\na huge amount of\nexperience to\nthe beggar" );
 }
 }

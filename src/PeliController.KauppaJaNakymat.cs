@@ -518,7 +518,7 @@ public partial class PeliController : MonoBehaviour
 					if(cpmUpgrades[j].spritet.Length>0){
 						SpriteRenderer[] sRenderers = (GameObject.Find("KauppaObject_CPM"+j)).GetComponentsInChildren<SpriteRenderer>();
 			    		for(int i=0; i < sRenderers.Length; i++){
-				    		if(((Object)sRenderers[i].gameObject).name == "kuva") {
+				    		if(sRenderers[i].gameObject.name == "kuva") {
 					    		sRenderers[i].sprite = cpmUpgrades[j].HaeSprite();
 							}
 							
@@ -603,7 +603,7 @@ public partial class PeliController : MonoBehaviour
 					if(ymparistoUpgrades[j].spritet.Length>0){
 						SpriteRenderer[] sRenderers = (GameObject.Find("KauppaObject_Ymparisto"+j)).GetComponentsInChildren<SpriteRenderer>();
 			    		for(int i=0; i < sRenderers.Length; i++){
-				    		if(((Object)sRenderers[i].gameObject).name == "kuva") {
+				    		if(sRenderers[i].gameObject.name == "kuva") {
 					    		sRenderers[i].sprite = ymparistoUpgrades[j].HaeSprite();
 							}
 							

@@ -212,7 +212,7 @@ public partial class PeliController : MonoBehaviour
 
 	public void TarkastaAikaSeuraavaanPaivaan()
 	{
-		Invoke("UusiPaivaDM", (float)LaskeAikaSeuraavaanPaivaan());
+		Invoke("UusiPaivaDM", LaskeAikaSeuraavaanPaivaan());
 	}
 
 	public void UusiPaivaDM()

@@ -1089,7 +1089,7 @@ public class TyontekijaController : MonoBehaviour {
 		for(int i = 0; i < omatTyonTekijat.Count; i++){
 			// A fire moves the workers after it down one place, and their cards with them.
 			omatObjektit[i].name = "OmaTyoObject" + i;
-			int ammattiNro = (int)iOmat[i].tyo.ammattiNro;
+			int ammattiNro = iOmat[i].tyo.ammattiNro;
 			string etuliite = etuliitteet[iOmat[i].tyo.etuliite].etuLiite;
 			TextMesh[] tekstit = null;
 			tekstit = omatObjektit[i].GetComponentsInChildren<TextMesh>();
@@ -1134,7 +1134,7 @@ public class TyontekijaController : MonoBehaviour {
 	/// </summary>
 	public void PaivitaTyoObjektit () {
 		for(int i = 0; i < myytavatTyonTekijat.Count; i++){
-			int ammattiNro = (int)iMyytavat[i].tyo.ammattiNro;
+			int ammattiNro = iMyytavat[i].tyo.ammattiNro;
 			string etuliite = etuliitteet[iMyytavat[i].tyo.etuliite].etuLiite;
 			TextMesh[] tekstit = null;
 			tekstit = myytavatObjektit[i].GetComponentsInChildren<TextMesh>();
@@ -1440,7 +1440,7 @@ public class TyontekijaController : MonoBehaviour {
 	}
 
 	public void SpawnaaOmat () {
-		int amaara = (int)PlayerPrefs.GetInt("OmatTyontekijat");
+		int amaara = PlayerPrefs.GetInt("OmatTyontekijat");
 
 		for(int i = 0; i < amaara; i++){
 			GameObject omaTyontekija 
@@ -2136,11 +2136,11 @@ public class TyontekijaController : MonoBehaviour {
 
 	public int HaeHuoneenTyoaika (int huoneNro) {
 		int tehtavaNro = iOmat[HaeHuoneenTyontekijaNro(huoneNro)].tyo.nTyoTehtava;
-		return (int)ammatit[HaeHuoneenAmmatti(huoneNro)].tyoTehtavat[tehtavaNro-1].tyoaika;
+		return ammatit[HaeHuoneenAmmatti(huoneNro)].tyoTehtavat[tehtavaNro-1].tyoaika;
 	}
 
 	public int HaeHuoneenTietynTehtavanTyoaika (int huoneNro, int tehtavaNro) {
-		return (int)ammatit[HaeHuoneenAmmatti(huoneNro)].tyoTehtavat[tehtavaNro-1].tyoaika;
+		return ammatit[HaeHuoneenAmmatti(huoneNro)].tyoTehtavat[tehtavaNro-1].tyoaika;
 	}
 
 	public int HaeTyontekijanLepoaika (int nro) {

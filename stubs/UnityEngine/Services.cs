@@ -224,7 +224,7 @@ namespace UnityEngine
 						{
 							string[] p = line.Split('\t', 3);
 							if (p.Length < 3) continue;
-							values[Unescape(p[0])] = p[1] == "i" ? (object)int.Parse(p[2]) : Unescape(p[2]);
+							values[Unescape(p[0])] = p[1] == "i" ? int.Parse(p[2]) : Unescape(p[2]);
 						}
 				}
 				return values;
