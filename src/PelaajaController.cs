@@ -142,11 +142,11 @@ public class PelaajaController : MonoBehaviour
 		// being previewed from the previous category.
 		MallinVaateetPelaajanVaatteiksi();
 		nVaateKappale = uusiKappale;
-		Vaatteet[] array = HaeVaatteenTaulukko(nVaateKappale);
-		int num = HaeVaatteenIndeksi(nVaateKappale);
-		// Only hat and glasses allow a negative index; returning here keeps array[-1] from being
+		Vaatteet[] vaatteet = HaeVaatteenTaulukko(nVaateKappale);
+		int indeksi = HaeVaatteenIndeksi(nVaateKappale);
+		// Only hat and glasses allow a negative index; returning here keeps vaatteet[-1] from being
 		// read.
-		if ((nVaateKappale == "hattu" || nVaateKappale == "lasit") && num < 0)
+		if ((nVaateKappale == "hattu" || nVaateKappale == "lasit") && indeksi < 0)
 		{
 			if (nVaateKappale == "hattu")
 			{
@@ -161,7 +161,7 @@ public class PelaajaController : MonoBehaviour
 			kolikkoObj.SetActive(false);
 			return;
 		}
-		if (array[num].avattu)
+		if (vaatteet[indeksi].avattu)
 		{
 			WearNappiPaalle(true);
 		}
@@ -169,10 +169,10 @@ public class PelaajaController : MonoBehaviour
 		{
 			WearNappiPaalle(false);
 		}
-		nimiTeksti.text = array[num].nimi;
-		if (!array[num].avattu)
+		nimiTeksti.text = vaatteet[indeksi].nimi;
+		if (!vaatteet[indeksi].avattu)
 		{
-			hintaTeksti.text = RuntimeServices.op_Addition(string.Empty, array[num].hinta);
+			hintaTeksti.text = RuntimeServices.op_Addition(string.Empty, vaatteet[indeksi].hinta);
 			kolikkoObj.SetActive(true);
 		}
 		else
@@ -184,8 +184,7 @@ public class PelaajaController : MonoBehaviour
 
 	public virtual void AvaaVaate(string vKappale, int vInd)
 	{
-		Vaatteet[] array = HaeVaatteenTaulukko(vKappale);
-		array[vInd].avattu = true;
+		HaeVaatteenTaulukko(vKappale)[vInd].avattu = true;
 		string key = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, vKappale), vInd);
 		PlayerPrefs.SetInt(key, 1);
 	}
@@ -229,9 +228,9 @@ public class PelaajaController : MonoBehaviour
 		MallinVaateetPelaajanVaatteiksi();
 		wearNappi.SetActive(false);
 		buyNappi.SetActive(false);
-		Vaatteet[] array = HaeVaatteenTaulukko(nVaateKappale);
-		int num = HaeVaatteenIndeksi(nVaateKappale);
-		if ((nVaateKappale == "hattu" || nVaateKappale == "lasit") && num < 0)
+		Vaatteet[] vaatteet = HaeVaatteenTaulukko(nVaateKappale);
+		int indeksi = HaeVaatteenIndeksi(nVaateKappale);
+		if ((nVaateKappale == "hattu" || nVaateKappale == "lasit") && indeksi < 0)
 		{
 			if (nVaateKappale == "hattu")
 			{
@@ -247,10 +246,10 @@ public class PelaajaController : MonoBehaviour
 		}
 		else
 		{
-			nimiTeksti.text = array[num].nimi;
-			if (!array[num].avattu)
+			nimiTeksti.text = vaatteet[indeksi].nimi;
+			if (!vaatteet[indeksi].avattu)
 			{
-				hintaTeksti.text = RuntimeServices.op_Addition(string.Empty, array[num].hinta);
+				hintaTeksti.text = RuntimeServices.op_Addition(string.Empty, vaatteet[indeksi].hinta);
 			}
 			else
 			{
@@ -264,17 +263,16 @@ public class PelaajaController : MonoBehaviour
 
 	public virtual void MallinVaateetPelaajanVaatteiksi()
 	{
-		string text = pScript.HaeVaateKoodi();
-		vMalli.VaihdaVaatteetKoodilla(text);
-		int[] array = pScript.HaeVaateKoodiInt();
-		paitaNro = array[0];
-		housuNro = array[1];
-		hattuNro = array[2];
+		vMalli.VaihdaVaatteetKoodilla(pScript.HaeVaateKoodi());
+		int[] koodi = pScript.HaeVaateKoodiInt();
+		paitaNro = koodi[0];
+		housuNro = koodi[1];
+		hattuNro = koodi[2];
 		// Slot 3 of the code array is skipped; slots 0, 1, 2, 4, 5 and 6 map to shirt, trousers,
 		// hat, glasses, shoes and beard.
-		lasiNro = array[4];
-		kenkaNro = array[5];
-		partaNro = array[6];
+		lasiNro = koodi[4];
+		kenkaNro = koodi[5];
+		partaNro = koodi[6];
 	}
 
 	/// <summary>
@@ -516,12 +514,12 @@ public class PelaajaController : MonoBehaviour
 			}
 		}
 		// This refresh runs for every category and overwrites the name and price set above.
-		Vaatteet[] array = HaeVaatteenTaulukko(nVaateKappale);
-		int num2 = HaeVaatteenIndeksi(nVaateKappale);
-		nimiTeksti.text = array[num2].nimi;
-		if (!array[num2].avattu)
+		Vaatteet[] vaatteet = HaeVaatteenTaulukko(nVaateKappale);
+		int indeksi = HaeVaatteenIndeksi(nVaateKappale);
+		nimiTeksti.text = vaatteet[indeksi].nimi;
+		if (!vaatteet[indeksi].avattu)
 		{
-			hintaTeksti.text = RuntimeServices.op_Addition(string.Empty, array[num2].hinta);
+			hintaTeksti.text = RuntimeServices.op_Addition(string.Empty, vaatteet[indeksi].hinta);
 			kolikkoObj.SetActive(true);
 		}
 		else
@@ -531,7 +529,7 @@ public class PelaajaController : MonoBehaviour
 		}
 		// Items with an unlock text cannot be bought in the shop; the price is hidden as "???" and
 		// the buy button removed, though the wear button state set above is left as is.
-		if (array[num2].unlockteksti != string.Empty && !array[num2].avattu)
+		if (vaatteet[indeksi].unlockteksti != string.Empty && !vaatteet[indeksi].avattu)
 		{
 			hintaTeksti.text = "???";
 			buyNappi.SetActive(false);
@@ -553,8 +551,7 @@ public class PelaajaController : MonoBehaviour
 		// The key is saved before the in-memory flag, with the same category-plus-index format
 		// used when loading.
 		PlayerPrefs.SetInt(RuntimeServices.op_Addition(nVaateKappale, HaeVaatteenIndeksi(nVaateKappale)), 1);
-		Vaatteet[] array = HaeVaatteenTaulukko(nVaateKappale);
-		array[HaeVaatteenIndeksi(nVaateKappale)].avattu = true;
+		HaeVaatteenTaulukko(nVaateKappale)[HaeVaatteenIndeksi(nVaateKappale)].avattu = true;
 		PueVaate();
 		// Buying while the tutorial is at step 13 advances it.
 		if (pc.tutorial == 13)
@@ -578,32 +575,27 @@ public class PelaajaController : MonoBehaviour
 
 	public virtual string HaeNVaateNimi()
 	{
-		Vaatteet[] array = HaeVaatteenTaulukko(nVaateKappale);
-		return array[HaeVaatteenIndeksi(nVaateKappale)].nimi;
+		return HaeVaatteenTaulukko(nVaateKappale)[HaeVaatteenIndeksi(nVaateKappale)].nimi;
 	}
 
 	public virtual int HaeNVaateHinta()
 	{
-		Vaatteet[] array = HaeVaatteenTaulukko(nVaateKappale);
-		return array[HaeVaatteenIndeksi(nVaateKappale)].hinta;
+		return HaeVaatteenTaulukko(nVaateKappale)[HaeVaatteenIndeksi(nVaateKappale)].hinta;
 	}
 
 	public virtual Sprite HaeVaatteenSprite(string vKappale, int vInd)
 	{
-		Vaatteet[] array = HaeVaatteenTaulukko(vKappale);
-		return array[vInd].sprite;
+		return HaeVaatteenTaulukko(vKappale)[vInd].sprite;
 	}
 
 	public virtual string HaeVaatteenNimi(string vKappale, int vInd)
 	{
-		Vaatteet[] array = HaeVaatteenTaulukko(vKappale);
-		return array[vInd].nimi;
+		return HaeVaatteenTaulukko(vKappale)[vInd].nimi;
 	}
 
 	public virtual bool OnkoVaatettaAvattu(string vKappale, int vInd)
 	{
-		Vaatteet[] array = HaeVaatteenTaulukko(vKappale);
-		return array[vInd].avattu;
+		return HaeVaatteenTaulukko(vKappale)[vInd].avattu;
 	}
 
 	/// <summary>
