@@ -568,7 +568,7 @@ SeuraavaVaihde (  );
 /// back. Any other moving state is left alone.
 /// </summary>
 public virtual void  TyopaikkaExpandAnim (   ){
-if ( ( ( ( ((int)(expandKyltti.plTila)) != ((int)(plTilat.liikkuu1)) )) && ( ((int)(expandKyltti.plTila)) != ((int)(plTilat.liikkuu2)) ) ) ){
+if ( ( ( ( expandKyltti.plTila != plTilat.liikkuu1 )) && ( expandKyltti.plTila != plTilat.liikkuu2 ) ) ){
 if ( !(( ((float)(expandKyltti.HaePaikkaY (  ))) <= 0.38f )) ){
 expandKyltti.Takaisin (  );
 }
@@ -577,7 +577,7 @@ expandKyltti.Kaynnista (  );
 }
 }
 else {
-if ( ((int)(expandKyltti.plTila)) == ((int)(plTilat.liikkuu1)) ){
+if ( expandKyltti.plTila == plTilat.liikkuu1 ){
 expandKyltti.Takaisin (  );
 }
 }

@@ -9,9 +9,9 @@ public class Tyontekija : MonoBehaviour {
 	
 	
 	public int nro;											//Vakionumero. ei tarvitse muuttaa
-	public string nimi;										//Tyontekijƒn nimi
-	public int level = 1;									//Tyontekijƒn taitotaso
-	public int exp;											//Tyontekijƒn expu. LevelUp tapahtuu 100 kokemuspisteen jalkeen
+	public string nimi;										//Tyontekijän nimi
+	public int level = 1;									//Tyontekijän taitotaso
+	public int exp;											//Tyontekijän expu. LevelUp tapahtuu 100 kokemuspisteen jalkeen
 	public float expPr;										//Tyontekijan expun prosenttimaara
 	public int etuliite;									//Yrityksen konaistaitotaso helpottaa pelia tyontekijalle
 	
@@ -29,7 +29,7 @@ public class Tyontekija : MonoBehaviour {
 	public int tyoAika = 1;									//Annettu tyo vie taman ajan (sekunteina)
 	public int tyoAikaJaljella = 1;							//Jaljella olevan tyon aika (sekunteina).
 	public float tehtyTyoP;									//Tehdyn tyon prosentti
-	public int nTyoTehtava = 1;								//Tyontekijƒn valitsema tehtavanro omalle huoneelle
+	public int nTyoTehtava = 1;								//Tyontekijän valitsema tehtavanro omalle huoneelle
 	
 	public System.TimeSpan tyotAloitettu;
 	public System.DateTime kaynnistysAika;					//Ajan seuranta siita jos peli suljetaan
