@@ -239,11 +239,11 @@ PaivitaVideoSprite ( uusiNakyma );
 }
 if ( uusiNakyma == 1 ){
 // The "money earned" figure is spent plus current coins, added as long so the sum cannot wrap.
-var rahaaText = ((long)(rahaaKaytetty)) + slices;
+var rahaaTienattu = ((long)(rahaaKaytetty)) + slices;
 ((TextMesh)(GameObject.Find ( "ennatysCPM" ).GetComponent (typeof(TextMesh)) )).text = ( ( ( string.Empty ) + ( MuotoileRaha ( ennatysCPM ) ) ));
 ((TextMesh)(GameObject.Find ( "KolikoitaHeitetty" ).GetComponent (typeof(TextMesh)) )).text = ( ( ( string.Empty ) + ( MuotoileRaha ( kolikoitaHeitetty ) ) ));
 ((TextMesh)(GameObject.Find ( "ennatysHuoneet" ).GetComponent (typeof(TextMesh)) )).text = ( ( ( string.Empty ) + ( MuotoileRaha ( ostetutHuoneet ) ) ));
-((TextMesh)(GameObject.Find ( "ennatysRahaaTienattu" ).GetComponent (typeof(TextMesh)) )).text = ( ( ( string.Empty ) + ( MuotoileRahaL ( rahaaText ) ) ));
+((TextMesh)(GameObject.Find ( "ennatysRahaaTienattu" ).GetComponent (typeof(TextMesh)) )).text = ( ( ( string.Empty ) + ( MuotoileRahaL ( rahaaTienattu ) ) ));
 ((TextMesh)(GameObject.Find ( "ennatysRahaaKaytetty" ).GetComponent (typeof(TextMesh)) )).text = ( ( ( string.Empty ) + ( MuotoileRaha ( rahaaKaytetty ) ) ));
 ((TextMesh)(GameObject.Find ( "ennatysVCKaytetty" ).GetComponent (typeof(TextMesh)) )).text = ( ( ( string.Empty ) + ( MuotoileRaha ( vcKaytetty ) ) ));
 LahetaLeaderboardille (  );

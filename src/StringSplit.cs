@@ -9,8 +9,7 @@ public class StringSplit : UnityEngine.MonoBehaviour
     {
         // A string without the separator yields a single part, so splitit[1] goes past the end.
         string[] splitit = sana.Split(new[]{erottaja[0]});
-        int palautettava = UnityScript.Lang.UnityBuiltins.parseInt(splitit[1]);
-        return palautettava;
+        return UnityScript.Lang.UnityBuiltins.parseInt(splitit[1]);
     }
 
     public virtual void Main()

@@ -1,4 +1,4 @@
-// The jobs of the beggar's look, the menus and the services (issue 9), each tried through the
+// The jobs of the beggar's look, the menus and the services, each tried through the
 // player's scene and its taps: clothes, scenery, breakfast, tasks, daily rewards, Virtual Cards,
 // ads, settings, help, info, stats, game services, level progress, save and load.
 using System;
