@@ -125,10 +125,10 @@ ikSprite.sprite = iSprite;
 // Without a sprite the text sits at y 0.4. With a sprite it moves up to y 1.02266 to leave room
 // for the image.
 if ( iSprite == null ){
-ikTr.localPosition = ikTr.localPosition = new Vector3 ( ikTr.localPosition.x , 0.4f , ikTr.localPosition.z );
+ikTr.localPosition = new Vector3 ( ikTr.localPosition.x , 0.4f , ikTr.localPosition.z );
 }
 else {
-ikTr.localPosition = ikTr.localPosition = new Vector3 ( ikTr.localPosition.x , 1.02266f , ikTr.localPosition.z );
+ikTr.localPosition = new Vector3 ( ikTr.localPosition.x , 1.02266f , ikTr.localPosition.z );
 }
 if ( !(YN) ){
 YNNapit.SetActive ( false );
